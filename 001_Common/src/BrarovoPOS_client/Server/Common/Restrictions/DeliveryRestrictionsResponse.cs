@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using Brarovo.Common.Services.DeliveryServices.Restrictions;
+
+namespace Brarovo.Delivery.Services.Geocoding
+{
+	/// <summary>
+	/// Класс результата проверки ограничений доставки
+	/// </summary>
+	public class DeliveryRestrictionsResponse
+	{
+		/// <summary>
+		/// Доставка возможна
+		/// </summary>
+		public bool IsAllowed { get; set; }
+
+		/// <summary>
+		/// Причина отказа от проверки ограничений
+		/// </summary>
+		public string RejectCause { get; set; }
+
+		/// <summary>
+		/// Внешний идентификатор адреса в базе, если адрес был найден геолокацией. Пустой в остальных случаях.
+		/// </summary>
+		public string AddressExternalId { get; set; }
+
+		/// <summary>
+		/// Координаты адреса, если адрес был найден геолокацией. Пустой в остальных случаях.
+		/// </summary>
+		public OrderLocation Location { get; set; }
+
+		/// <summary>
+		/// Разрешенные причины доставки с их длительностью
+		/// </summary>
+		public IList<AllowedItemWithDuration> AllowedItems { get; set; }
+
+		/// <summary>
+		/// Создает результат, содержимый в себе одну причину отказа доставки
+		/// </summary>
+		public static DeliveryRestrictionsResponse Reject(string rejectCause, string addressId = null, OrderLocation location = null)
+		{
+			return new DeliveryRestrictionsResponse
+			{
+				IsAllowed = false,
+				RejectCause = rejectCause,
+				AddressExternalId = addressId,
+				Location = location,
+			};
+		}
+	}
+
+	/// <summary>
+	/// Контейнер, содержащий идентификатор терминала доставки разрешенной причины доставки, а также длительность доставки для неё.
+	/// </summary>
+	public sealed class AllowedItemWithDuration
+	{
+		/// <summary>
+		/// Длительность доставки
+		/// </summary>
+		public long DeliveryDurationInMinutes { get; private set; }
+
+		public AllowedItemWithDuration(Guid? deliveryTerminalId, long deliveryDuration)
+		{
+			DeliveryTerminalId = deliveryTerminalId;
+			DeliveryDurationInMinutes = deliveryDuration;
+		}
+	    
+		/// <summary>
+		/// Идентификатор терминала доставки
+		/// </summary>
+		public Guid? DeliveryTerminalId { get; private set; }
+	}
+}

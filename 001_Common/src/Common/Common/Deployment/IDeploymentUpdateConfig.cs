@@ -1,0 +1,9 @@
+using System;
+
+namespace Brarovo.Common.Deployment
+{
+    public interface IDeploymentUpdateConfig
+    {
+        Uri UpdateUri { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Brarovo.Common.Deployment.Update
+{
+    public enum RmsComponentType
+    {
+        Unknown,
+
+        Front,
+
+        Office,
+
+        Agent
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brarovo.Common.Deployment.Update
+{
+    public enum UpdaterOperationType
+    {
+        DownloadingVersionInfo,
+
+        DownloadingInstallerExecutable
+    }
+}

@@ -1,0 +1,6 @@
+using JetBrains.Annotations;
+
+namespace Brarovo.Data
+{
+    public interface IDocumentNumerationProps { string NumerationCaption { get; set; } }
+}

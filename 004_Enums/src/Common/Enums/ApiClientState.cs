@@ -1,0 +1,7 @@
+namespace jalneLio.Common.Enums;
+
+public enum ApiClientState
+{
+    Allowed = 0,
+    Banned = 1
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace jalneLio.Common.Enums;
+
+[Flags]
+public enum DaysOfWeek
+{
+    None = 0,
+    Sunday = 1 << 0,
+    Monday = 1 << 1,
+    Tuesday = 1 << 2,
+    Wednesday = 1 << 3,
+    Thursday = 1 << 4,
+    Friday = 1 << 5,
+    Saturday = 1 << 6,
+}

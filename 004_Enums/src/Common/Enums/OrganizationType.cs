@@ -1,0 +1,37 @@
+using System.Runtime.Serialization;
+
+namespace jalneLio.Common.Enums;
+
+/// <summary>
+/// Тип целевой организации
+/// </summary>
+[DataContract]
+public enum OrganizationType
+{
+    [EnumMember]
+    Unknown = 0,
+
+    /// <summary>
+    /// Ресторан
+    /// </summary>
+    [EnumMember]
+    Restaurant = 1,
+
+    /// <summary>
+    /// Магазин
+    /// </summary>
+    [EnumMember]
+    Shop = 2,
+
+    /// <summary>
+    /// Туристическое агентство
+    /// </summary>
+    [EnumMember]
+    TravelAgency = 3,
+
+    /// <summary>
+    /// Салон красоты
+    /// </summary>
+    [EnumMember]
+    BeautySalon = 4
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace jalneLio.Service.Contracts.Exceptions
+{
+    public abstract class CustomFaultException : Exception
+    {
+        public string ErrorMessage { get; set; }
+        public string FrontMessage { get; set; }
+    }
+
+    public sealed class ReplicationBlockedException : CustomFaultException
+    {
+        public string OrganizationExternalId { get; set; }
+
+        public ReplicationBlockedException(string errorMessage, string frontMessage, string organizationExternalId)
+        {
+            this.ErrorMessage = errorMessage;
+            this.FrontMessage = frontMessage;
+            this.OrganizationExternalId = organizationExternalId;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data.SMS {
+	[DataContract]
+	public sealed class LegalEntityWallet {
+		[DataMember(IsRequired = true)]
+		public LegalEntityWalletType WalletType { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public int Balance { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string Sender { get; set; }
+	}
+}

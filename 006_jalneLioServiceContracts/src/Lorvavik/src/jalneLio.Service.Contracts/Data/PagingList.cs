@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data
+{
+    [DataContract]
+    public class PagingList<T>
+    {
+        [DataMember]
+        public IList<T> Elements { get; set; }
+
+        [DataMember]
+        public bool HasMoreElementsInSequence { get; set; }
+    }
+}

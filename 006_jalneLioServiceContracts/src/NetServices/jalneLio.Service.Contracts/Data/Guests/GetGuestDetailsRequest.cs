@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.Serialization;
+using JetBrains.Annotations;
+using ProtoBuf;
+
+namespace jalneLio.Service.Contracts.Data.Guests
+{
+    [DataContract]
+    [ProtoContract]
+    public class GetGuestDetailsRequest
+    {
+        private GetGuestDetailsRequest()
+        {
+        }
+
+        public GetGuestDetailsRequest(Guid loginEntryId, Guid organizationOrNetworkId, [NotNull] string userName)
+        {
+            LoginEntryId = loginEntryId;
+            OrganizationOrNetworkId = organizationOrNetworkId;
+            UserName = userName ?? throw new ArgumentNullException(nameof(userName));
+        }
+
+        [DataMember(IsRequired = true)]
+        [ProtoMember(1, IsRequired = true)]
+        public Guid LoginEntryId { get; private set; }
+
+        [DataMember(IsRequired = true)]
+        [ProtoMember(2, IsRequired = true)]
+        public Guid OrganizationOrNetworkId { get; private set; }
+
+        [DataMember(IsRequired = true)]
+        [ProtoMember(3, IsRequired = true)]
+        [NotNull]
+        public string UserName { get; private set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace jalneLio.Service.Contracts.Data.Crm
+{
+	public class CrmOrganizationToApplicationLinksList
+	{
+		public CrmOrganizationToApplicationLinksList(string crmId, IList<CrmOrganizationToApplicationLink> links)
+		{
+			CrmId = crmId;
+			Links = links;
+		}
+
+		public string CrmId { get; }
+
+		public IList<CrmOrganizationToApplicationLink> Links { get; }
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data.AdminActions
+{
+	[DataContract]
+	public class PosInstallerServiceState
+	{
+		public PosInstallerServiceState(string name, bool autoUpdateEnabled, PosInstallerState posInstallerState, PosInstallerState releaseCandidatePosInstallerState,
+			bool isLocatedExternally, bool checkWhenServiceStarted, Version serverVersion, bool installerVersionIsConfirmed, DateTime? whenNextPosUpdate)
+		{
+			Name = name;
+			AutoUpdateEnabled = autoUpdateEnabled;
+			PosInstallerState = posInstallerState;
+			ReleaseCandidatePosInstallerState = releaseCandidatePosInstallerState;
+			IsLocatedExternally = isLocatedExternally;
+			CheckWhenServiceStarted = checkWhenServiceStarted;
+			ServerVersion = serverVersion.ToString();
+			InstallerVersionIsConfirmed = installerVersionIsConfirmed;
+			WhenNextPosUpdate = whenNextPosUpdate;
+		}
+
+		[DataMember]
+		public string Name { get; private set; }
+
+		[DataMember]
+		public bool AutoUpdateEnabled { get; private set; }
+
+		[DataMember]
+		public PosInstallerState PosInstallerState { get; private set; }
+
+		[DataMember]
+		public PosInstallerState ReleaseCandidatePosInstallerState { get; private set; }
+
+		[DataMember]
+		public bool IsLocatedExternally { get; private set; }
+
+		[DataMember]
+		public bool InstallerVersionIsConfirmed { get; private set; }
+
+		[DataMember]
+		public bool CheckWhenServiceStarted { get; private set; }
+
+		[DataMember]
+		public string ServerVersion { get; private set; }
+
+		[DataMember]
+		public DateTime? WhenNextPosUpdate { get; private set; }
+	}
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data.AppleWallet
+{
+	[DataContract]
+	public class AppleWalletLocation
+	{
+		public AppleWalletLocation(double latitude, double longitude, string relevantText)
+		{
+			Latitude = latitude;
+			Longitude = longitude;
+			RelevantText = relevantText;
+		}
+
+		[DataMember(Name = "latitude", IsRequired = true)]
+		public double Latitude { get; protected set; }
+		[DataMember(Name = "longitude", IsRequired = true)]
+		public double Longitude { get; protected set; }
+		[DataMember(Name = "relevantText", IsRequired = true)]
+		public string RelevantText { get; protected set; }
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data.ApplicationMarket.Ui
+{
+	[DataContract]
+	public class Application
+	{
+		[DataMember(IsRequired = true)]
+		public Guid? Id { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string Name { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public virtual string Description { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string WebSiteUrl { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string LogoUrl { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string SettingsUrl { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string ApiClientUserName { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public bool IsDeleted { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public ApplicationType ApplicationType { get; set; }
+
+		[DataMember(IsRequired = true)]
+		public string AppStoreUrl { get; set; }
+		[DataMember(IsRequired = true)]
+		public string GooglePlayUrl { get; set; }
+		[DataMember(IsRequired = true)]
+		public string CrmAppKey { get; set; }
+		[DataMember(IsRequired = true)]
+		public bool IsActiveInCrm { get; set; }
+		[DataMember(IsRequired = true)]
+		public string SubscriptionNotPossibleMessage { get; set; }
+		[DataMember(IsRequired = true)]
+		public string ConnectionManualUrl { get; set; }
+		[DataMember(IsRequired = true)]
+		public string UserManualUrl { get; set; }
+		[DataMember(IsRequired = true)]
+		public bool CanHaveManyApiClients { get; set; }
+		[DataMember(IsRequired = true)]
+		public string SettingsButtonName { get; set; }
+		[DataMember(IsRequired = true)]
+		public string DevelopersEmail { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace jalneLio.Service.Contracts.Data
+{
+	public enum GuestCategorySource
+	{
+		Ui,
+		BraratroWebUi,
+		Api
+	}
+}

@@ -1,0 +1,39 @@
+using Quarimex.Pos.Domain;
+using Quarimex.Pos.Domain.BO;
+using Quarimex.Pos.Host.Properties;
+using jalneLio.Common.Exceptions;
+using jalneLio.Common.Hibernate;
+using jalneLio.Common.Logging;
+using NHibernate;
+
+namespace Quarimex.Pos.Host
+{
+    public abstract class BaseQuarimexController<T>
+    {
+        protected static readonly ILog Log = DaldeZaLogManager.GetLogger(typeof(BaseQuarimexController<T>));
+
+        public T Service { get; protected set; }
+
+        protected BaseQuarimexController(T service)
+        {
+            Service = service;
+        }
+        
+        /// <summary>
+        /// Проверка настроек и предварительной синхронизации с back-офисом.
+        /// </summary>
+        /// <param name="session"></param>
+        protected void ValidateSettings(ISession session)
+        {
+            if (session.TryGetSingleton<PosSettings>() == null)
+            {
+                throw new BusinessProcessException("PosSettings does not exist. Check your connection settings with POS.", Resources.PosSettingsDoesNotExist);
+            }
+
+            if (OrganizationSettingsManager.TryGetSettings(session) == null)
+            {
+                throw new BusinessProcessException("OrganizationSettings does not exist. You need to run POS synchronization at first.", Resources.SynchronizationIsRequired);
+            }
+        }
+    }
+}
