@@ -14,6 +14,7 @@ public enum DaldeZaPermissions
     WorkWithSubscriptions = 1 << 5,
     WorkWithMarketingCampaigns = 1 << 6,
     GetEffectivenessSubscription = 1 << 7,
+    GetEffectivenessMarketingCampaign = GetEffectivenessSubscription,
     WorkWithApplicationMarket = 1 << 8,
     ManageApplicationList = 1 << 9,
     EditSmsProviderSettingsAsPartner = 1 << 10,
