@@ -1,0 +1,10 @@
+using System;
+
+namespace jalneLio.Common.Logging;
+
+public interface ILogManager
+{
+    ILog GetLogger(Type type);
+
+    void SetLogsPath(string configFile, string logsPath);
+}
