@@ -1,0 +1,7 @@
+namespace Brarovo.Troubleshooter.Core.DataCollectors
+{
+    public sealed class ChainOfficeConfigsCollector : AppFolderCollector
+    {
+        public ChainOfficeConfigsCollector() : base("Chain", "config", "*", false) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brarovo.Troubleshooter.Core.DataCollectors
+{
+    public sealed class ChainServerLogsCollector : AppFolderCollector
+    {
+        public ChainServerLogsCollector() : base("ChainServer", "Logs", "*", true) { }
+    }
+}

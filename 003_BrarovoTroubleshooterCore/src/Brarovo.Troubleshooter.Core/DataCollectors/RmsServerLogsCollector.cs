@@ -1,0 +1,7 @@
+namespace Brarovo.Troubleshooter.Core.DataCollectors
+{
+    public sealed class RmsServerLogsCollector : AppFolderCollector
+    {
+        public RmsServerLogsCollector() : base("Server", "Logs", "*", true) { }
+    }
+}
