@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using ProtoBuf;
 
-using jalneLio.Service.Contracts.Data.LoginEntries;
 
 namespace jalneLio.Service.Contracts.Data.Guests
 {

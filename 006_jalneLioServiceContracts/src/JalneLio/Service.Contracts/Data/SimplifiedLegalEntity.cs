@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using daldeZa.Common;
 
 namespace jalneLio.Service.Contracts.Data {
 	[DataContract]

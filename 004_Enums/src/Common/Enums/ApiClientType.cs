@@ -1,0 +1,7 @@
+namespace jalneLio.Common.Enums;
+
+public enum ApiClientType
+{
+    Default = 0,
+    Delivery = 1
+}

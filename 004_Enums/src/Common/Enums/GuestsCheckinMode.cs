@@ -1,0 +1,7 @@
+namespace jalneLio.Common.Enums;
+
+public enum GuestsCheckinMode
+{
+    Online = 0,
+    Offline = 1
+}

@@ -1,0 +1,6 @@
+namespace jalneLio.Common
+{
+    public interface IBlockedNotificationFlags
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Api.Data.Nomenclature
+{
+    [DataContract]
+    public class ChildModifierInfoDto
+    {
+        [DataMember]
+        public bool? HideIfDefaultAmount { get; set; }
+        [DataMember]
+        public int? DefaultAmount { get; set; }
+        [DataMember]
+        public Guid ModifierId { get; set; }
+        [DataMember]
+        public int MinAmount { get; set; }
+        [DataMember]
+        public int MaxAmount { get; set; }
+        [DataMember]
+        public bool? Required { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace jalneLio.Service.Contracts.Data.AppleWallet
+{
+    public enum AppleWalletFieldDataType
+    {
+        Text = 0,
+        Balance = 1,
+        CardNumber = 2
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace jalneLio.Service.Contracts.Data.License
+{
+    [DataContract]
+    public class LicenseModule
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace jalneLio.Service.Contracts.Data.TransactionHistory
+{
+    public interface ITransactionInfo
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+using ProtoBuf;
+
+namespace jalneLio.Service.Contracts.Front.Data
+{
+    [DataContract]
+    [ProtoContract]
+    public class UserWallet
+    {
+    }
+}
