@@ -14,6 +14,7 @@ using NHibernate.Cfg;
 using NHibernate.Criterion;
 using NHibernate.Dialect;
 using NHibernate.Exceptions;
+using JetBrains.Annotations;
 using Brarovo.Framework.Common;
 
 namespace jalneLio.Common.Hibernate.DAL

@@ -1,0 +1,8 @@
+using System;
+
+namespace jalneLio.Common.Domain.BO.DB
+{
+    public interface IEntity : IEntity<Guid>
+    {
+    }
+}

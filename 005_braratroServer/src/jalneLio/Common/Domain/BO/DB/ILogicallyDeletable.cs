@@ -1,0 +1,7 @@
+namespace jalneLio.Common.Domain.BO.DB
+{
+    public interface ILogicallyDeletable
+    {
+        bool IsDeleted { get; }
+    }
+}

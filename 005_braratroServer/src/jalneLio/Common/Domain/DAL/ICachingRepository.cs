@@ -1,0 +1,7 @@
+namespace jalneLio.Common.Domain.DAL
+{
+    public interface ICachingRepository
+    {
+        void Reset();
+    }
+}

@@ -1,0 +1,9 @@
+namespace jalneLio.Common.Domain.DAL
+{
+    public interface IMetricService
+    {
+        void MarkOpenSession();
+
+        void UnmarkOpenSession();
+    }
+}
