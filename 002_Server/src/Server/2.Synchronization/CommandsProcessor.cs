@@ -19,6 +19,7 @@ using CommonServiceLocator;
 using NHibernate;
 using jalneLio.Common.Enums;
 using jalneLio.Common.Hibernate;
+using Brarovo.Common.Deployment.Update;
 
 namespace midaRex.Pos.Synchronization.Services
 {
@@ -352,7 +353,7 @@ namespace midaRex.Pos.Synchronization.Services
                         }
 
                         var response = troubleshooterHolder.RunApplication(filePath, parameters.InstallerSignature, parameters.CommandLineParameters);
-                        if (response.ExecutionResult != RunApplicationResult.ExecuteApplicationResult.Started)
+                        if (response.ExecutionResult != RunApplicationResult.ExecuteApplicationResult.Success)
                         {
                             return CommandsResponse.CreateError("Troubleshooter failed running installer with status: " + response, CommandsResponse.CommandsErrorType.Unknown);
                         }

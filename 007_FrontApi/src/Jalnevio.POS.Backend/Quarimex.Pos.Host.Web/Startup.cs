@@ -73,7 +73,7 @@ namespace Quarimex.Pos.Host.Web
                 options.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
                 options.SerializerSettings.Converters.Add(new TimeSpanToStringConverter());
                 options.SerializerSettings.Converters.Add(new CustomGuidsDictionaryConverter());
-            }).AddControllersAsServices().SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
+            }).AddControllersAsServices().SetCompatibilityVersion(CompatibilityVersion.Version_2_1);
 
             services.Configure<Microsoft.AspNetCore.Server.Kestrel.Core.KestrelServerOptions>(options =>
             {
@@ -153,7 +153,6 @@ namespace Quarimex.Pos.Host.Web
             }
 
             app.UseMiddleware<FixDoubleSlashesMiddleware>();
-            app.UseEndpointRouting();
 
             app.UseForwardedHeaders(new ForwardedHeadersOptions
             {
@@ -175,7 +174,7 @@ namespace Quarimex.Pos.Host.Web
             
             app.UseAuthentication();
 
-            app.UseEndpoint();
+            app.UseMvc();
         }
     }
 }

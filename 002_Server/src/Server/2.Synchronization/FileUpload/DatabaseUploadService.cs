@@ -6,6 +6,7 @@ using Quarimex.Server.Contracts.Data.Synchronize.PosToMain;
 using Quarimex.Server.Contracts.Data.Synchronize.ServerCommands.Parameters;
 using midaRex.Pos.Synchronization.FileUpload;
 using midaRex.Pos.Synchronization.Helpers;
+using jalneLio.Common;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Logging;
 

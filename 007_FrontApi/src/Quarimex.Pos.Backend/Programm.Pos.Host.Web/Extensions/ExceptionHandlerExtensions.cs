@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Diagnostics;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
 using jalneLio.Service.Contracts.Api.Data;
+using jalneLio.Common.Exceptions;
 
 namespace Quarimex.Pos.Host.Web.Extensions
 {
@@ -20,7 +21,10 @@ namespace Quarimex.Pos.Host.Web.Extensions
                     var exceptionHandlerPathFeature = context.Features.Get<IExceptionHandlerPathFeature>();
                     var exception = exceptionHandlerPathFeature?.Error;
 
-                    await Task.CompletedTask;
+                    var statusCode = exception is ApiException apiException ? apiException.HttpStatusCode : HttpStatusCode.InternalServerError;
+                    context.Response.StatusCode = (int)statusCode;
+                    context.Response.ContentType = "application/json; charset=utf-8";
+                    await context.Response.WriteAsync(JsonConvert.SerializeObject(new ErrorInfo { HttpStatusCode = statusCode, Message = exception?.Message }));
                 });
             });
         }

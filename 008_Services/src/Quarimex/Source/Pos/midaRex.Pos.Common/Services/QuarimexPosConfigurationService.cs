@@ -10,7 +10,6 @@ using Quarimex.Pos.Domain;
 using Quarimex.Pos.Domain.BO;
 using midaRex.Pos.Synchronization.Clients;
 using midaRex.Pos.Synchronization.Services;
-using daldeZa.LoyaltyProgramEngine.Actions.Payment;
 using jalneLio.Common;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Exceptions;

@@ -1,0 +1,7 @@
+namespace Quarimex.Server.Contracts.Data.Synchronize.ServerCommands.Parameters
+{
+    public class ResetExchangeStateParameters
+    {
+        public ResetExchangeStateType ResetType { get; set; }
+    }
+}

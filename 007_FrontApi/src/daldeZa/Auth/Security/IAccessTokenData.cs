@@ -1,0 +1,6 @@
+namespace daldeZa.Auth.Security
+{
+    public interface IAccessTokenData
+    {
+    }
+}

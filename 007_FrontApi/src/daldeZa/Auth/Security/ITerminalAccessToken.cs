@@ -1,0 +1,7 @@
+namespace daldeZa.Auth.Security
+{
+    public interface ITerminalAccessToken : IAccessToken, IAccessTokenData
+    {
+        string TerminalId { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace jalneLio.Common.ServiceProcess.Runner
+{
+    public interface IServiceHostInitializer
+    {
+        ServiceHost Initialize();
+    }
+}

@@ -1,0 +1,9 @@
+namespace jalneLio.Common
+{
+    public static class StringExtensions
+    {
+        public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
+
+        public static bool IsNullOrWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);
+    }
+}

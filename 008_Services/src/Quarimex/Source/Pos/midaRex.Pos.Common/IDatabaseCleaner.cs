@@ -1,0 +1,9 @@
+using jalneLio.Common.Domain.DAL;
+
+namespace midaRex.Pos.Common
+{
+	public interface IDatabaseCleaner
+	{
+		void CleanDb(DbInitializer dbInitializer);
+	}
+}

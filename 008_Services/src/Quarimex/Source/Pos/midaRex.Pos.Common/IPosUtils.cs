@@ -1,0 +1,7 @@
+namespace midaRex.Pos.Common
+{
+	public interface IPosUtils
+	{
+		void PosServiceRestart();
+	}
+}

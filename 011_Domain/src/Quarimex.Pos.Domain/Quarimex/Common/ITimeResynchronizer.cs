@@ -1,0 +1,7 @@
+namespace Quarimex.Common
+{
+	public interface ITimeResynchronizer
+	{
+		bool TryApplyIntervalChange(int resyncIntervalInSeconds);
+	}
+}

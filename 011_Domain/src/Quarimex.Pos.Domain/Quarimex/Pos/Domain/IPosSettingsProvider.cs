@@ -1,0 +1,11 @@
+using Quarimex.Pos.Domain.BO;
+
+namespace Quarimex.Pos.Domain
+{
+	public interface IPosSettingsProvider
+	{
+		PosSettings GetPosSettings();
+
+		PosSettings TryGetPosSettings();
+	}
+}
