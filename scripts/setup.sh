@@ -4,6 +4,7 @@ set -euo pipefail
 need=()
 command -v mono >/dev/null || need+=(mono-complete)
 ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1 || need+=(postgresql)
+command -v Xvfb >/dev/null || need+=(xvfb)
 if ((${#need[@]})); then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null

@@ -479,7 +479,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
                 }
             }
 
-            _autoDishesImport.Remove(nullAutoDishes);
+            _autoDishesImport.RemoveAll(nullAutoDishes.Contains);
 
             if (nullAutoDishes.Count > 0)
             {

@@ -1,0 +1,9 @@
+namespace Get.AutoAddingDishData.Enums
+{
+    public enum AutoAddingDishTypes
+    {
+        Dish,
+        DishScale,
+        Order
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the back-office host (not rebuilt here): the plug-ins import the namespace Brarovo.Framework.UI.Common
+// but call nothing in it; this empty type keeps their using directive compiling.
+namespace Brarovo.Framework.UI.Common
+{
+    public static class UiCommonNamespace
+    {
+    }
+}
