@@ -24,7 +24,7 @@ namespace jalneLio.Common.Domain.BO.DB.RevisionGenerator
             // Запрос идёт мимо механизма запросов NHibernate: метод вызывается из интерсептора во время flush.
             using (var command = session.Connection.CreateCommand())
             {
-                command.CommandText = $"SELECT nextval('{SequenceName}')";
+                command.CommandText = ((NHibernate.Engine.ISessionFactoryImplementor)session.SessionFactory).Dialect.GetSequenceNextValString(SequenceName);
                 session.GetCurrentTransaction()?.Enlist(command);
                 currentRevision = Convert.ToInt64(command.ExecuteScalar());
             }
