@@ -1,10 +1,12 @@
 // Stand-in for the cloud Main server (not rebuilt here): a plain console program on 127.0.0.1 that answers
 // what the POS server sends it - time, synchronization, server commands, command answers, uploaded files.
+// Front API requests (/api/pos/front/...) are logged to <data>/front.log and answered plainly from the request.
 // Server commands to hand out come from <data>/commands.json (a JSON array, taken once) or POST /admin/commands;
 // they are handed out one at a time, the oldest first, until the POS server sends its answer.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -86,6 +88,12 @@ namespace MainServer
                 Console.WriteLine("Stored " + file);
                 Reply(context, 200, new { });
             }
+            else if (path.StartsWith("/api/pos/front/"))
+            {
+                var operation = path.Substring("/api/pos/front/".Length);
+                Append("front.log", operation + " " + body);
+                Reply(context, 200, AnswerFront(operation, body));
+            }
             else if (path == "/admin/commands" && request.HttpMethod == "POST")
             {
                 Enqueue(JToken.Parse(body));
@@ -95,6 +103,17 @@ namespace MainServer
             {
                 Reply(context, 404, new { error = "unknown path " + path });
             }
+        }
+
+        // No loyalty program applies here: a combo costs the sum of the prices in the request, every other operation
+        // answers with the request as it came (the order or guest unchanged).
+        private static object AnswerFront(string operation, string body)
+        {
+            if (operation == "comboProductPrice" || operation == "comboPrice")
+            {
+                return JToken.Parse(body).SelectTokens("$..price").Sum(price => (decimal)price);
+            }
+            return new JRaw(body);
         }
 
         private static object OrganizationSettings()

@@ -84,5 +84,6 @@ public sealed class PosServerFixture : IDisposable
         Scope.Dispose();
         container.Dispose();
         mainServer.Kill();
+        mainServer.WaitForExit();
     }
 }

@@ -1,18 +1,22 @@
 using System;
 using Autofac;
 using daldeZa.Auth.Security;
+using daldeZa.LocalDb;
 using jalneLio.Base.Configuration.Quartz;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Hibernate;
 using jalneLio.Common.Hibernate.DAL;
 using jalneLio.Common.Hibernate.PostgreSql;
+using jalneLio.Common.Logging;
 using jalneLio.Common.TimeSyncer;
 using jalneLio.Common.WcfCommon;
 using midaRex.Pos.Common;
 using midaRex.Pos.Common.Config;
+using midaRex.Pos.Common.RequestPipeline;
 using midaRex.Pos.Common.Services;
 using midaRex.Pos.Synchronization;
 using midaRex.Pos.Synchronization.Clients;
+using midaRex.Pos.Synchronization.Metrics;
 using midaRex.Pos.Synchronization.Processor;
 using midaRex.Pos.Synchronization.Services;
 using Quarimex.Common;
@@ -31,7 +35,14 @@ namespace Quarimex.Pos.Host
             var settings = AppSettingsProvider.Instance;
             var connectionString = settings.GetValue("dbConnectionString");
 
-            builder.Register(c => new PostgreSqlVendorSpecificFactory(connectionString)).As<IVendorSpecificFactory>().SingleInstance();
+            if (settings.TryGetBoolValue("useLocalDb", out var useLocalDb) && useLocalDb)
+            {
+                builder.Register(c => new LocalDbVendorSpecificFactory(connectionString)).As<IVendorSpecificFactory>().SingleInstance();
+            }
+            else
+            {
+                builder.Register(c => new PostgreSqlVendorSpecificFactory(connectionString)).As<IVendorSpecificFactory>().SingleInstance();
+            }
             builder.Register(c =>
             {
                 var cfg = HibernateConfigCreator.Create(null, settings.GetIntValue("dbCommandTimeout"), c.Resolve<IVendorSpecificFactory>(), connectionString);
@@ -85,6 +96,13 @@ namespace Quarimex.Pos.Host
             builder.Register(c => new AccessTokenService(TimeSpan.FromHours(settings.GetIntValue("accessTokenLifetimeHours"))))
                 .As<IAccessTokenService<IAccessTokenData, IAccessToken>>().SingleInstance();
             builder.RegisterType<WcfServiceHoster>().SingleInstance();
+            builder.RegisterType<SharedCacheProvider>().As<ISharedCacheProvider>().SingleInstance();
+            builder.RegisterType<ExecTimeMetricService>().As<IExecTimeMetricService>().SingleInstance();
+            builder.Register(c => new PosApiPipelineBuilder(c.Resolve<ISessionManager>(), DaldeZaLogManager.GetLogger(typeof(PosApiPipelineBuilder)),
+                c.Resolve<ISharedCacheProvider>(), c.Resolve<IExecTimeMetricService>())).As<IPosApiPipelineBuilder>().SingleInstance();
+            builder.RegisterType<QuarimexPosService>().As<IQuarimexPosService>().SingleInstance();
+            builder.RegisterType<QuarimexGuestService>().As<IQuarimexGuestService>().SingleInstance();
+            builder.RegisterType<ProgramsService>().As<IProgramsService>().SingleInstance();
         }
     }
 }

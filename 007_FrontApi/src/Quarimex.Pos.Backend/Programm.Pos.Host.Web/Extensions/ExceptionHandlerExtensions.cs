@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.ServiceModel.Web;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Diagnostics;
@@ -7,6 +8,7 @@ using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
 using jalneLio.Service.Contracts.Api.Data;
 using jalneLio.Common.Exceptions;
+using Quarimex.Pos.Contracts.Exceptions;
 
 namespace Quarimex.Pos.Host.Web.Extensions
 {
@@ -20,6 +22,14 @@ namespace Quarimex.Pos.Host.Web.Extensions
                 {
                     var exceptionHandlerPathFeature = context.Features.Get<IExceptionHandlerPathFeature>();
                     var exception = exceptionHandlerPathFeature?.Error;
+
+                    if (exception is WebFaultException<QuarimexServiceFault> fault)
+                    {
+                        context.Response.StatusCode = (int)fault.StatusCode;
+                        context.Response.ContentType = "application/json; charset=utf-8";
+                        await context.Response.WriteAsync(JsonConvert.SerializeObject(fault.Detail));
+                        return;
+                    }
 
                     var statusCode = exception is ApiException apiException ? apiException.HttpStatusCode : HttpStatusCode.InternalServerError;
                     context.Response.StatusCode = (int)statusCode;

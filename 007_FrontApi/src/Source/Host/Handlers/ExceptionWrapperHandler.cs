@@ -6,6 +6,7 @@ using Quarimex.Pos.Contracts.Exceptions;
 using jalneLio.Common;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Exceptions;
+using jalneLio.Common.Helpers;
 using jalneLio.Common.Hibernate.Exceptions;
 using jalneLio.Common.Logging;
 using jalneLio.Service.Contracts.Front.Exceptions;

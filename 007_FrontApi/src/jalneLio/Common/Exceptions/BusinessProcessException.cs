@@ -7,9 +7,9 @@ namespace jalneLio.Common.Exceptions
         public BusinessProcessException(string message, string frontMessage)
             : base(message)
         {
-            FrontMessage = frontMessage;
+            EndUserMessage = frontMessage;
         }
 
-        public string FrontMessage { get; }
+        public string EndUserMessage { get; }
     }
 }

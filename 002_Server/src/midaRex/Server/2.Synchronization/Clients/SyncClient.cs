@@ -31,6 +31,11 @@ namespace midaRex.Pos.Synchronization.Clients
 
         public void SendCommandsResponse(CommandsRequest request) => Send<object>(HttpMethod.Post, "api/pos/commandsResponse", request);
 
+        /// <summary>
+        /// A front API request processed by Main (loyalty programs are applied there); Main's answer.
+        /// </summary>
+        public T ProcessOnMain<T>(string method, object request) => Send<T>(HttpMethod.Post, "api/pos/front/" + method, request);
+
         private T Send<T>(HttpMethod method, string path, object body)
         {
             var baseUri = SyncUriHolder.Instance.BaseUri ?? throw new InvalidOperationException("Main server address is not set: POS settings are absent.");

@@ -15,7 +15,8 @@ namespace Quarimex.Pos.Domain
 		private static readonly Type[] Entities =
 		{
 			typeof(PosSettings), typeof(OrganizationSettings), typeof(DBVersion), typeof(BO.ExchangeState.ExchangeState),
-			typeof(TwoWayExchangeState), typeof(Transaction), typeof(TransactionExchangeState), typeof(GuestToPosLink)
+			typeof(TwoWayExchangeState), typeof(Transaction), typeof(TransactionExchangeState), typeof(GuestToPosLink),
+			typeof(BO.Monitoring.MonitoringEvent), typeof(ExternalProgram)
 		};
 
 		public static void AddTo(Configuration cfg)

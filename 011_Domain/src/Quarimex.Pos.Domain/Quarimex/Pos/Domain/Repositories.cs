@@ -24,6 +24,10 @@ namespace Quarimex.Pos.Domain
 
 		public static readonly OrderRepository Order = new OrderRepository();
 
+		public static readonly Repository<BO.Monitoring.MonitoringEvent> MonitoringEvent = new Repository<BO.Monitoring.MonitoringEvent>();
+
+		public static readonly ExternalProgramRepository ExternalProgram = new ExternalProgramRepository();
+
 		public static void ResetCachingRepositories()
 		{
 			PosSettings.Reset();

@@ -1,5 +1,8 @@
+using System;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Logging;
+using midaRex.Pos.Common.RequestPipeline;
+using midaRex.Pos.Synchronization.Clients;
 using midaRex.Pos.Synchronization.Services;
 
 namespace midaRex.Pos.Common.Services
@@ -28,5 +31,17 @@ namespace midaRex.Pos.Common.Services
 		protected UniformSynchronizeService SyncService { get; }
 
 		protected ISessionManager GetSessionManager() => sessionManager;
+
+		/// <summary>
+		/// The request sent on to Main (through the client synchronization uses), which processes it; Main's answer.
+		/// </summary>
+		protected static IPosApiHandler<Tuple<CallContext, TRequest>, TResponse> ProcessOnMain<TRequest, TResponse>(ISyncClientContainer syncClientContainer, string method)
+		{
+			return new PosApiHandler<Tuple<CallContext, TRequest>, TResponse>(call =>
+			{
+				Log.Debug($"Request '{method}'{TerminalIdForLog} is sent to Main.");
+				return syncClientContainer.Client.ProcessOnMain<TResponse>(method, call.Item2);
+			});
+		}
 	}
 }

@@ -1,10 +1,7 @@
 using Quarimex.Pos.Contracts;
 using Quarimex.Pos.Contracts.Data;
 using Quarimex.Pos.Contracts.Data.Guests;
-using daldeZa.Service.Contracts.Api.Data;
 using midaRex.Pos.Common.Services;
-using midaRex.Pos.Contracts.Data;
-using midaRex.Pos.Contracts.Data.Guests;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Quarimex.Pos.Host.Web.Controllers

@@ -1,0 +1,7 @@
+namespace Quarimex.Pos.Contracts.Data
+{
+    public class GetProgramsMaxRevisionResponse
+    {
+        public long MaxRevision { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quarimex.Pos.Contracts.Data.Guests
+{
+    public class UserWalletsResult : RawJsonContent
+    {
+    }
+}

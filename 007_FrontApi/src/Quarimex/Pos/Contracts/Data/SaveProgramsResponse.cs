@@ -1,0 +1,7 @@
+namespace Quarimex.Pos.Contracts.Data
+{
+    public class SaveProgramsResponse
+    {
+        public long Revision { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quarimex.Pos.Contracts.Data
+{
+    public class UnbindGuestFromOrderRequest : RawJsonContent
+    {
+    }
+}

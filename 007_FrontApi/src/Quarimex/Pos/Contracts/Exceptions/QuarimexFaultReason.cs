@@ -1,0 +1,7 @@
+namespace Quarimex.Pos.Contracts.Exceptions
+{
+    public enum QuarimexFaultReason
+    {
+        Unknown = 0
+    }
+}

@@ -1,0 +1,7 @@
+namespace jalneLio.Service.Contracts.Front.Exceptions
+{
+    public enum FaultReason
+    {
+        Unknown = 0
+    }
+}

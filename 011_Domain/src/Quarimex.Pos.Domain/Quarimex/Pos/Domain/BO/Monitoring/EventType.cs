@@ -1,0 +1,7 @@
+namespace Quarimex.Pos.Domain.BO.Monitoring
+{
+	public enum EventType
+	{
+		QuarimexFault = 0
+	}
+}

@@ -1,0 +1,7 @@
+namespace Quarimex.Pos.Domain.BO.Monitoring
+{
+	public enum QuarimexFaultReason
+	{
+		Unknown = 0
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Authentication;
+using Autofac;
+using jalneLio.Common.Domain.DAL;
+using jalneLio.Common.Hibernate.DAL;
+using Xunit;
+
+// The test classes share one PostgreSQL test database and the Main stand-in's port: they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Quarimex.Pos.Host.Tests;
+
+public class DbMaintenanceTests : IClassFixture<PosServerFixture>
+{
+    private readonly PosServerFixture pos;
+    private readonly QuarimexPosConfigurationController controller;
+
+    public DbMaintenanceTests(PosServerFixture pos)
+    {
+        this.pos = pos;
+        controller = new QuarimexPosConfigurationController(pos.Scope.Resolve<HibernateSessionManager>(), pos.Scope.Resolve<IVendorSpecificFactory>(), pos.Service);
+    }
+
+    [Fact]
+    public void BackupWithTheStoredLoginWritesARestorableDumpAndIsRefusedOtherwise()
+    {
+        Assert.Contains("Wrong password", Assert.Throws<AuthenticationException>(() => controller.BackupLocalDbInstance("rest1", "wrong")).Message);
+        Assert.Contains("Incorrect login", Assert.Throws<AuthenticationException>(() => controller.BackupLocalDbInstance("other", "pw")).Message);
+        Assert.Empty(Directory.GetFiles(pos.DataDir, "*.backup"));
+
+        controller.BackupLocalDbInstance("REST1", "pw");
+
+        var dump = Directory.GetFiles(pos.DataDir, "quarimexpos_tests_*.backup").Single();
+        using (var restore = Process.Start(new ProcessStartInfo("pg_restore", $"--list \"{dump}\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            var list = restore.StandardOutput.ReadToEnd();
+            restore.WaitForExit();
+            Assert.Equal(0, restore.ExitCode);
+            Assert.Contains("TABLE DATA public possettings", list);
+        }
+    }
+
+    [Fact]
+    public void RestartAndGrantRefuseAWrongPasswordAndOnPostgreSqlFailInTheirLocalDbSteps()
+    {
+        Assert.Throws<AuthenticationException>(() => controller.RestartLocalDbInstance("rest1", "wrong"));
+        Assert.Throws<AuthenticationException>(() => controller.GrantAccess("rest1", "wrong", "user"));
+
+        Assert.Throws<InvalidCastException>(() => controller.RestartLocalDbInstance("rest1", "pw"));
+        var grant = controller.GrantAccess("rest1", "pw", "user");
+        Assert.False(grant.Success);
+        Assert.Contains("CREATE LOGIN [user] FROM WINDOWS", grant.Message);
+    }
+}
