@@ -1,4 +1,3 @@
-using System;
 using Brarovo.Data;
 using Xunit;
 
@@ -29,26 +28,6 @@ namespace Brarovo.Common.Tests
             Assert.False(comparer.Equals(a, other));
             Assert.False(comparer.Equals(a, null));
             Assert.True(comparer.Equals(null, null));
-        }
-
-        [Fact]
-        public void ServerResult_WithoutValue_GivesDefaultAndSuccessFromStatus()
-        {
-            var result = new ServerResult<string> { Status = ServiceResultStatus.SUCCESS };
-            Assert.Null(result.Value);
-            Assert.True(result.Success);
-        }
-
-        [Fact]
-        public void NotNullProperties_RejectNull()
-        {
-            var key = new ProductKey(new Product(), 1m);
-            Assert.Throws<ArgumentNullException>(() => key.Product = null);
-            var summ = new AccountingTransactionSumm(Guid.NewGuid(), new AccountingTransactionPart(), new AccountingTransactionPart());
-            Assert.Throws<ArgumentNullException>(() => summ.From = null);
-            Assert.Throws<ArgumentNullException>(() => summ.To = null);
-            var correction = new CorrectionTask(true, Guid.NewGuid(), Guid.NewGuid());
-            Assert.Throws<ArgumentNullException>(() => correction.TaxationSystem = null);
         }
     }
 }

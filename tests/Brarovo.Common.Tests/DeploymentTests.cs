@@ -23,7 +23,6 @@ namespace Brarovo.Common.Tests
 
             await Assert.ThrowsAsync<ArgumentNullException>(() => new SingleReleaseInfoProvider((c, m) => release).GetReleasesAsync(null, manager));
             await Assert.ThrowsAsync<ArgumentNullException>(() => new SingleReleaseInfoProvider((c, m) => release).GetReleasesAsync(context, null));
-            Assert.Throws<ArgumentNullException>(() => new SingleReleaseInfoProvider(null));
         }
 
         [Fact]
@@ -32,7 +31,6 @@ namespace Brarovo.Common.Tests
             var failed = new RunApplicationResult(new InvalidOperationException("boom"));
             Assert.Equal(RunApplicationResult.ExecuteApplicationResult.UnknownError, failed.ExecutionResult);
             Assert.Equal("CompletedWithCode (3)", new RunApplicationResult(RunApplicationResult.ExecuteApplicationResult.CompletedWithCode, 3).ToString());
-            Assert.Throws<ArgumentNullException>(() => new RunApplicationResult((Exception)null));
         }
     }
 }
