@@ -99,7 +99,7 @@ public class PosApiTests : IClassFixture<PosApiFixture>
         var restarted = pos.Scope.Resolve<IProgramsService>();
         var revision = restarted.GetMaxRevision().MaxRevision;
         Assert.Equal($"{{\"revision\":{revision}}}", saved.Body);
-        var again = restarted.Save(new SaveProgramsRequest { Programs = new List<ExternalProgramData> { new ExternalProgramData { Id = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e") } } });
+        var again = restarted.Save(new SaveProgramsRequest { Programs = new List<ExternalProgramData> { new ExternalProgramData { Json = "{\"id\":\"0f8fad5b-d9cb-469f-a165-70867728950e\",\"name\":\"A2\"}" } } });
         Assert.True(again.Revision > revision);
 
         restarted.DeleteAllPrograms();

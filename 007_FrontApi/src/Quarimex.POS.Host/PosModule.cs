@@ -8,10 +8,12 @@ using jalneLio.Common.Hibernate;
 using jalneLio.Common.Hibernate.DAL;
 using jalneLio.Common.Hibernate.PostgreSql;
 using jalneLio.Common.Logging;
+using jalneLio.Common.ServiceProcess.Runner;
 using jalneLio.Common.TimeSyncer;
 using jalneLio.Common.WcfCommon;
 using midaRex.Pos.Common;
 using midaRex.Pos.Common.Config;
+using midaRex.Pos.Common.DI;
 using midaRex.Pos.Common.RequestPipeline;
 using midaRex.Pos.Common.Services;
 using midaRex.Pos.Synchronization;
@@ -20,7 +22,9 @@ using midaRex.Pos.Synchronization.Metrics;
 using midaRex.Pos.Synchronization.Processor;
 using midaRex.Pos.Synchronization.Services;
 using Quarimex.Common;
+using Quarimex.Pos.Contracts;
 using Quarimex.Pos.Domain;
+using Quarimex.Pos.Host.ServiceHostInitializer;
 using RabbitMqClient;
 
 namespace Quarimex.Pos.Host
@@ -95,7 +99,13 @@ namespace Quarimex.Pos.Host
             })).Named<ISchedulerHost>("schedulerHost").SingleInstance();
             builder.Register(c => new AccessTokenService(TimeSpan.FromHours(settings.GetIntValue("accessTokenLifetimeHours"))))
                 .As<IAccessTokenService<IAccessTokenData, IAccessToken>>().SingleInstance();
-            builder.RegisterType<WcfServiceHoster>().SingleInstance();
+            builder.RegisterType<WcfServiceHoster>().InstancePerMatchingLifetimeScope(DiHelper.MainScopeTag);
+            builder.RegisterType<QuarimexPosController>().AsSelf().As<IQuarimexService>().SingleInstance();
+            builder.RegisterType<QuarimexPosGuestsController>().AsSelf().As<IQuarimexGuestsService>().SingleInstance();
+            builder.RegisterType<QuarimexPosConfigurationController>().AsSelf().As<IQuarimexPosConfigurationService>().SingleInstance();
+            builder.RegisterType<ServiceHostInitializer<QuarimexPosController, IQuarimexService>>().As<IServiceHostInitializer>();
+            builder.RegisterType<ServiceHostInitializer<QuarimexPosGuestsController, IQuarimexGuestsService>>().As<IServiceHostInitializer>();
+            builder.RegisterType<ServiceHostInitializer<QuarimexPosConfigurationController, IQuarimexPosConfigurationService>>().As<IServiceHostInitializer>();
             builder.RegisterType<SharedCacheProvider>().As<ISharedCacheProvider>().SingleInstance();
             builder.RegisterType<ExecTimeMetricService>().As<IExecTimeMetricService>().SingleInstance();
             builder.Register(c => new PosApiPipelineBuilder(c.Resolve<ISessionManager>(), DaldeZaLogManager.GetLogger(typeof(PosApiPipelineBuilder)),

@@ -1,18 +1,15 @@
 using System;
-using System.Collections.Generic;
-using Newtonsoft.Json;
+using System.Runtime.Serialization;
 using Newtonsoft.Json.Linq;
 
 namespace Quarimex.Pos.Contracts.Data
 {
     /// <summary>
-    /// An external program the front saves: its id, the rest kept as sent.
+    /// An external program the front saves, kept as sent; its id is read from the JSON.
     /// </summary>
-    public class ExternalProgramData
+    public class ExternalProgramData : RawJsonContent
     {
-        public Guid Id { get; set; }
-
-        [JsonExtensionData]
-        public IDictionary<string, JToken> Content { get; set; }
+        [IgnoreDataMember]
+        public Guid Id => JObject.Parse(Json).GetValue("id", StringComparison.OrdinalIgnoreCase).ToObject<Guid>();
     }
 }

@@ -1,5 +1,8 @@
+using System.Runtime.Serialization;
+
 namespace Quarimex.Pos.Contracts.Data
 {
+    [DataContract]
     public class GrantAccessResult
     {
         public GrantAccessResult(bool success, string message)
@@ -8,7 +11,9 @@ namespace Quarimex.Pos.Contracts.Data
             Message = message;
         }
 
+        [DataMember]
         public bool Success { get; set; }
+        [DataMember]
         public string Message { get; set; }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Quarimex.Pos.Contracts.Data
 {
+    [DataContract]
     public class PingResult
     {
         public PingResult(bool isOffline, DateTime? lastExchangeDate, bool isOfflineNotSupported, TimeSpan? noExchangePeriod,
@@ -18,14 +20,23 @@ namespace Quarimex.Pos.Contracts.Data
             LastErrorExchangeMessage = lastErrorExchangeMessage;
         }
 
+        [DataMember]
         public bool IsOffline { get; set; }
+        [DataMember]
         public DateTime? LastExchangeDate { get; set; }
+        [DataMember]
         public bool IsOfflineNotSupported { get; set; }
+        [DataMember]
         public TimeSpan? NoExchangePeriod { get; set; }
+        [DataMember]
         public bool IsProblemProcessingRequest { get; set; }
+        [DataMember]
         public bool IsRabbitMqAvailable { get; set; }
+        [DataMember]
         public bool IsLastVersion { get; set; }
+        [DataMember]
         public bool IsPosSettingsAbsent { get; set; }
+        [DataMember]
         public string LastErrorExchangeMessage { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using jalneLio.Common.Domain.DAL;
-using Newtonsoft.Json;
 using Quarimex.Pos.Contracts.Data;
 using Quarimex.Pos.Domain;
 using Quarimex.Pos.Domain.BO;
@@ -27,11 +26,11 @@ namespace midaRex.Pos.Common.Services
 					var stored = Repositories.ExternalProgram.TryGetById(session, program.Id);
 					if (stored == null)
 					{
-						Repositories.ExternalProgram.Add(session, new ExternalProgram { Id = program.Id, Data = JsonConvert.SerializeObject(program) });
+						Repositories.ExternalProgram.Add(session, new ExternalProgram { Id = program.Id, Data = program.Json });
 					}
 					else
 					{
-						stored.Data = JsonConvert.SerializeObject(program);
+						stored.Data = program.Json;
 						Repositories.ExternalProgram.Update(session, stored);
 					}
 				}
