@@ -3,6 +3,7 @@
 // Front API requests (/api/pos/front/...) are logged to <data>/front.log and answered plainly from the request.
 // Server commands to hand out come from <data>/commands.json (a JSON array, taken once) or POST /admin/commands;
 // they are handed out one at a time, the oldest first, until the POS server sends its answer.
+// While a file <data>/maintenance exists, Main is in its maintenance window: /api/pos/sync answers 503.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +56,10 @@ namespace MainServer
             if (path == "/api/pos/time")
             {
                 Reply(context, 200, DateTime.UtcNow);
+            }
+            else if (path == "/api/pos/sync" && File.Exists(Path.Combine(dataDir, "maintenance")))
+            {
+                Reply(context, 503, "Maintenance window");
             }
             else if (path == "/api/pos/sync")
             {

@@ -21,13 +21,17 @@ namespace Quarimex.Pos.Host.Tests;
 /// <summary>
 /// The POS server's container as Program builds it, on a fresh PostgreSQL test database, with the Main stand-in on port 18081.
 /// </summary>
-public sealed class PosServerFixture : IDisposable
+public class PosServerFixture : IDisposable
 {
     public const string MainUrl = "http://127.0.0.1:18081";
     private readonly IContainer container;
     private readonly Process mainServer;
 
-    public PosServerFixture()
+    public PosServerFixture() : this(false)
+    {
+    }
+
+    protected PosServerFixture(bool useWcf)
     {
         DataDir = Path.Combine(Path.GetTempPath(), "pos-tests-" + Guid.NewGuid().ToString("N"));
         MainDir = Path.Combine(DataDir, "main");
@@ -41,13 +45,13 @@ public sealed class PosServerFixture : IDisposable
             ["dbConnectionString"] = "Host=127.0.0.1;Port=5432;Database=quarimexpos_tests;Username=postgres;Password=postgres",
             ["dbCommandTimeout"] = "60", ["rabbitMqDefaultProtocol"] = "amqp", ["rabbitMqDefaultPort"] = "5672", ["troubleshooterPipeName"] = "tests",
             ["mainServerTimeoutSeconds"] = "10", ["offlineThresholdMinutes"] = "15", ["timeResyncIntervalSeconds"] = "3600",
-            ["getCommandsIntervalSeconds"] = "300", ["syncIntervalSeconds"] = "300", ["accessTokenLifetimeHours"] = "1"
+            ["getCommandsIntervalSeconds"] = "300", ["syncIntervalSeconds"] = "300", ["accessTokenLifetimeHours"] = "1", ["useWcf"] = useWcf.ToString()
         });
         container = DiHelper.BuildContainer(b => b.RegisterAssemblyModules(typeof(Program).Assembly));
         Scope = container.BeginMainScope().SetScopeLocatorProvider();
         Scope.Resolve<IVendorSpecificFactory>().GetDbInitializer().RecreateWorkingDb();
         ConfigurationHelper.Configure(CancellationToken.None).Wait();
-        StartupHelper.InitPosState(Scope.Resolve<ISessionManager>(), State, new Version(1, 0), DaldeZaLogManager.GetLogger(GetType()), false, false);
+        StartupHelper.InitPosState(Scope.Resolve<ISessionManager>(), State, new Version(1, 0), DaldeZaLogManager.GetLogger(GetType()), useWcf, useWcf);
 
         Service.UpdateSettings(Settings("rest1"));
         SyncUriHolder.Instance.UpdateBaseUri(MainUrl, 0); // as BaseQuarimexService does on PosSettings changes

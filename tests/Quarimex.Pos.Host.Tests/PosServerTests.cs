@@ -72,6 +72,25 @@ public class PosServerTests : IClassFixture<PosServerFixture>
     }
 
     [Fact]
+    public void MaintenanceOnMainKeepsThePosOnlineUntilTheNextSuccessfulExchange()
+    {
+        var maintenance = Path.Combine(pos.MainDir, "maintenance");
+        File.WriteAllText(maintenance, "");
+        try
+        {
+            Resolve<UniformSynchronizeService>().Synchronize();
+        }
+        finally
+        {
+            File.Delete(maintenance);
+        }
+        Assert.Equal((false, true), (pos.Service.Ping().IsOffline, pos.State.MaintenanceOnMain));
+
+        Resolve<UniformSynchronizeService>().Synchronize();
+        Assert.False(pos.State.MaintenanceOnMain);
+    }
+
+    [Fact]
     public void ServerCommandsAreCarriedOutAndAnsweredToMain()
     {
         Resolve<UniformSynchronizeService>().Synchronize();

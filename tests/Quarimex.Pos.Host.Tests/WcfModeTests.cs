@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Autofac;
 using jalneLio.Common.WcfCommon;
+using midaRex.Pos.Synchronization.Services;
 using Quarimex.Pos.Contracts;
 using Quarimex.Pos.Contracts.Data;
+using Quarimex.Pos.Domain;
 using Xunit;
 
 namespace Quarimex.Pos.Host.Tests;
@@ -12,12 +15,12 @@ namespace Quarimex.Pos.Host.Tests;
 /// <summary>
 /// WCF mode: the hosts WcfQuarimexService starts (endpoints from App.config, port 17012), called by WCF clients.
 /// </summary>
-public class WcfModeTests : IClassFixture<PosServerFixture>
+public class WcfModeTests : IClassFixture<WcfModePosServerFixture>
 {
     private const string Url = "http://127.0.0.1:17012/";
     private readonly PosServerFixture pos;
 
-    public WcfModeTests(PosServerFixture pos)
+    public WcfModeTests(WcfModePosServerFixture pos)
     {
         this.pos = pos;
     }
@@ -36,6 +39,18 @@ public class WcfModeTests : IClassFixture<PosServerFixture>
         Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => orders.Checkin(new CheckinRequest { Json = json })).Message);
         Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => WithToken(orders, "forged", () => orders.Checkin(new CheckinRequest { Json = json }))).Message);
         Assert.Equal(json, WithToken(orders, token, () => orders.Checkin(new CheckinRequest { Json = json })).Json);
+    }
+
+    [Fact]
+    public void SettingsCommandWithoutUseWcfKeepsTheWcfMode()
+    {
+        var overrides = Path.Combine(pos.DataDir, "appSettings.overrides");
+        var before = File.Exists(overrides) ? File.ReadAllText(overrides) : null;
+        pos.QueueOnMain("{'Type':'SetSettingsFromUse','CommandParametersJson':{'OfflineThreshold':'00:25:00'}}");
+        pos.Scope.Resolve<ServerCommandsService>().ProcessServerCommands();
+
+        Assert.Equal((false, TimeSpan.FromMinutes(25)), (pos.State.NeedRestart, pos.Scope.Resolve<PosSettingsManager>().OfflineThreshold));
+        Assert.Equal(before, File.Exists(overrides) ? File.ReadAllText(overrides) : null);
     }
 
     private static T Channel<T>(string path) => new ChannelFactory<T>(new BasicHttpBinding(), Url + path).CreateChannel();

@@ -64,7 +64,8 @@ namespace Quarimex.Pos.Host
             builder.Register(c => new PosSettingsManager
             {
                 OfflineThreshold = TimeSpan.FromMinutes(settings.GetIntValue("offlineThresholdMinutes")),
-                ResyncIntervalInSeconds = settings.GetIntValue("timeResyncIntervalSeconds")
+                ResyncIntervalInSeconds = settings.GetIntValue("timeResyncIntervalSeconds"),
+                UseWcf = settings.GetBoolValue("useWcf")
             }).SingleInstance();
             builder.RegisterType<PosSettingsProvider>().As<IPosSettingsProvider>().SingleInstance();
 

@@ -69,12 +69,20 @@ namespace midaRex.Pos.Synchronization.Services
         protected override void OnSynchronizationError(Exception exception)
         {
             LastErrorIsProblemProcessingRequest = IsProblemProcessingRequest(exception);
+            if (exception is MaintenanceOnServerException)
+            {
+                // Main's maintenance window is not a failed exchange: the offline period starts again from this answer
+                PosServerState.MaintenanceOnMain = true;
+                PosServerState.SyncExchangeInfo.ApplySuccessExchange(SystemTime.UtcNow);
+                return;
+            }
             PosServerState.SyncExchangeInfo.ApplyErrorExchange(SystemTime.UtcNow, exception.Message);
         }
 
         protected override void OnSynchronizationSuccess()
         {
             LastErrorIsProblemProcessingRequest = false;
+            PosServerState.MaintenanceOnMain = false;
             PosServerState.SyncExchangeInfo.ApplySuccessExchange(SystemTime.UtcNow);
         }
 
