@@ -45,12 +45,13 @@ public class WcfModeTests : IClassFixture<WcfModePosServerFixture>
     public void SettingsCommandWithoutUseWcfKeepsTheWcfMode()
     {
         var overrides = Path.Combine(pos.DataDir, "appSettings.overrides");
-        var before = File.Exists(overrides) ? File.ReadAllText(overrides) : null;
+        string Overrides() => File.Exists(overrides) ? File.ReadAllText(overrides) : null;
+        var before = Overrides();
         pos.QueueOnMain("{'Type':'SetSettingsFromUse','CommandParametersJson':{'OfflineThreshold':'00:25:00'}}");
         pos.Scope.Resolve<ServerCommandsService>().ProcessServerCommands();
 
         Assert.Equal((false, TimeSpan.FromMinutes(25)), (pos.State.NeedRestart, pos.Scope.Resolve<PosSettingsManager>().OfflineThreshold));
-        Assert.Equal(before, File.Exists(overrides) ? File.ReadAllText(overrides) : null);
+        Assert.Equal(before, Overrides());
     }
 
     private static T Channel<T>(string path) => new ChannelFactory<T>(new BasicHttpBinding(), Url + path).CreateChannel();
