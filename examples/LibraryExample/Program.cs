@@ -16,7 +16,7 @@ namespace LibraryExample
         {
             // 004: days of week, roles, wallet notifications
             var days = DaysOfWeek.Monday | DaysOfWeek.Saturday;
-            Console.WriteLine("days " + days + " -> " + string.Join(",", days.ToEnumerable().Where(d => d != DaysOfWeek.None)));
+            Console.WriteLine("days " + days + " -> " + string.Join(",", days.ToEnumerable()));
             Console.WriteLine("support is admin-or-support: " + DaldeZaGlobalRoles.BraratroSupport.HasAnyRole(DaldeZaGlobalRoles.AdminOrSupport));
             var notify = ((WalletNotificationType?)null).EvalWithSendCustomSms(true);
             Console.WriteLine("wallet notification " + notify + ": sms=" + notify.IsSendSms() + " push=" + notify.IsSendPush());

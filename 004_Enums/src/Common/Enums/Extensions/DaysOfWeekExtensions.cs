@@ -12,7 +12,7 @@ public static class DaysOfWeekExtensions
 
     public static IEnumerable<DaysOfWeek> ToEnumerable(this DaysOfWeek value) =>
         Values.Cast<DaysOfWeek>()
-            .Where(item => item == (value & item));
+            .Where(item => item != DaysOfWeek.None && item == (value & item));
     
     public static DaysOfWeek ToEnum(this IEnumerable<DaysOfWeek> flags) =>
         flags.Aggregate(DaysOfWeek.None, (current, f) => current | f);
