@@ -58,6 +58,7 @@ public class AccountsAndSettingsTests
         Assert.Equal("a@x.ru", crm.Email);
         Assert.Equal("c@x.ru", crm.ChainEmail);
         Assert.Null(crm.InvoiceEmail);
+        Assert.Null(new CrmOrganizationInfo("2", "Org", "a@x.ru", null, null).ChainEmail);
     }
 
     [Fact]

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
 using System.Threading;
+using System.Threading.Tasks;
 using jalneLio.Service.Contracts.Api.Data.Nomenclature;
 using jalneLio.Service.Contracts.Data;
+using jalneLio.Service.Contracts.Data.Accounts;
+using jalneLio.Service.Contracts.Data.AdminActions;
 using jalneLio.Service.Contracts.Data.Locks;
 using jalneLio.Service.Contracts.Data.Nomenclature;
 using jalneLio.Service.Contracts.Data.ScheduledTask;
@@ -38,12 +43,39 @@ public class ContractsBehaviourTests
         var info = new LockInfo();
         var id = Guid.NewGuid();
         info.Init(id, 5, "sync", true, false, TimeSpan.FromSeconds(2));
-        var copy = info.CreateCopy();
+        info.StartTime = info.StartTime.AddSeconds(-30);
+        info.CompanyName = "Cafe";
+        info.WaitersCount = 3;
+        var copy = Task.Run(info.CreateCopy).Result;
         Assert.Equal(2000, copy.TimeoutMs);
         Assert.Equal(id, copy.Id);
         Assert.Equal("sync", copy.Purpose);
         Assert.True(copy.IsWrite);
         Assert.InRange(info.DurationMs, 0, 60000);
+        Assert.Equal(info.StartTime, copy.StartTime);
+        Assert.Equal(info.ThreadId, copy.ThreadId);
+        Assert.Equal("Cafe", copy.CompanyName);
+        Assert.Equal(3, copy.WaitersCount);
+    }
+
+    [Fact]
+    public void ContractsTravelThroughDataContractSerializer()
+    {
+        T RoundTrip<T>(T value)
+        {
+            var serializer = new DataContractSerializer(typeof(T));
+            using var stream = new MemoryStream();
+            serializer.WriteObject(stream, value);
+            stream.Position = 0;
+            return (T)serializer.ReadObject(stream);
+        }
+
+        var command = RoundTrip(new AdminServiceCommand("reset", "Reset state", true));
+        Assert.Equal("reset", command.Key);
+        Assert.True(command.HasArgument);
+        var request = RoundTrip(new UserBindingRequest { UserName = "user", CreateUserIfNotExist = true });
+        Assert.True(request.CreateUserIfNotExist);
+        Assert.Equal("userName:user CreateUserIfNotExist:True bindings:", request.ToString());
     }
 
     [Fact]

@@ -27,6 +27,7 @@ namespace jalneLio.Service.Contracts.Data
         /// <remarks>
         ///     Several organizations can use the same administrator email for sync
         /// </remarks>
+        [DataMember]
         public string AdministratorEmail { get; set; }
 
         /// <summary>

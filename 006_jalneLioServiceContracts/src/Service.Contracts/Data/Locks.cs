@@ -83,7 +83,11 @@ namespace jalneLio.Service.Contracts.Data.Locks
 
         public LockInfo CreateCopy()
         {
-            return new LockInfo(Id, CompanyId, Purpose, IsWrite, IsLongLock, TimeSpan.FromMilliseconds(TimeoutMs));
+            return new LockInfo(Id, CompanyId, Purpose, IsWrite, IsLongLock, TimeSpan.FromMilliseconds(TimeoutMs))
+            {
+                CompanyName = CompanyName, IsNetwork = IsNetwork, CrmId = CrmId, StartTime = StartTime,
+                CorrelationId = CorrelationId, ThreadId = ThreadId, WaitersCount = WaitersCount
+            };
         }
     }
 }

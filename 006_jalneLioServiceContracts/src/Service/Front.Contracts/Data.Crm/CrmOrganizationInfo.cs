@@ -27,7 +27,7 @@ namespace jalneLio.Service.Contracts.Data.Crm
 
 		private static string GetEmail(string emails)
 		{
-			string primary = emails.Split(EmailSeparators, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault()?.Trim();
+			string primary = emails?.Split(EmailSeparators, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault()?.Trim();
 			if (!string.IsNullOrEmpty(primary))
 			{
 				return primary;

@@ -9,6 +9,7 @@ namespace jalneLio.Service.Contracts.Data.Accounts
 	{
 		[DataMember(IsRequired = true)]
 		public string UserName { get; set; }
+		[DataMember(IsRequired = false)]
 		public bool CreateUserIfNotExist { get; set; }
 		[DataMember(IsRequired = false)]
 		public IList<OrganizationUserBinding> Bindings { get; set; }
@@ -19,7 +20,7 @@ namespace jalneLio.Service.Contracts.Data.Accounts
 			res.AppendFormat("userName:{0}", UserName);
 			res.AppendFormat(" CreateUserIfNotExist:{0}", CreateUserIfNotExist);
 			res.Append(" bindings:");
-			foreach (var binding in Bindings) {
+			foreach (var binding in Bindings ?? new List<OrganizationUserBinding>()) {
 				res.Append(binding + ";");
 			}
 			return res.ToString();
