@@ -39,6 +39,13 @@ namespace Brarovo.Data
         /// </summary>
         protected ConnectionException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            result = (ConnectionResult)info.GetValue("Result", typeof(ConnectionResult));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("Result", result);
         }
 
         /// <summary>
