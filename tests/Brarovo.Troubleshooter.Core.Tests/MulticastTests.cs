@@ -37,6 +37,7 @@ namespace Brarovo.Troubleshooter.Core.Tests
                 client.Send(beacon);
 
                 var data = await received;
+                Assert.Equal(beacon.Length, data.Length);
                 Assert.Equal("192.168.1.5", new IPAddress(new[] { data[0], data[1], data[2], data[3] }).ToString());
                 var length = BitConverter.ToInt32(data, 4);
                 Assert.Equal(name, Encoding.UTF8.GetString(data, 8, length));

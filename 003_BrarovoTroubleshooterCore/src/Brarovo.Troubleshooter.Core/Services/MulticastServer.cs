@@ -33,6 +33,7 @@ namespace Brarovo.Troubleshooter.Core.Multicast
                 var buf = new byte[sizeToRead];
                 return observableIty(buf, 0, sizeToRead, SocketFlags.None).Subscribe(x =>
                 {
+                    Array.Resize(ref buf, x);
                     observer.OnNext(buf);
                 }, observer.OnError, observer.OnCompleted);
             });
