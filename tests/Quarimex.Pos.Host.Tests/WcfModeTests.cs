@@ -39,6 +39,8 @@ public class WcfModeTests : IClassFixture<WcfModePosServerFixture>
         Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => orders.Checkin(new CheckinRequest { Json = json })).Message);
         Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => WithToken(orders, "forged", () => orders.Checkin(new CheckinRequest { Json = json }))).Message);
         Assert.Equal(json, WithToken(orders, token, () => orders.Checkin(new CheckinRequest { Json = json })).Json);
+        Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => Channel<IQuarimexService>("QuarimexService?getAccessToken").Checkin(new CheckinRequest { Json = json })).Message);
+        Assert.Contains("Wrong access token", Assert.ThrowsAny<FaultException>(() => Channel<IQuarimexService>("getAccessToken").Checkin(new CheckinRequest { Json = json })).Message);
     }
 
     [Fact]

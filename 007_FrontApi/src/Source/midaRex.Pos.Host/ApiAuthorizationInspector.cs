@@ -42,7 +42,7 @@ namespace Quarimex.Pos.Host
 			HttpRequestMessageProperty property =
 				(HttpRequestMessageProperty) request.Properties[HttpRequestMessageProperty.Name];
 
-			if (request.Headers.To.ToString().Contains("getAccessToken"))
+			if (request.Headers.To.AbsolutePath.EndsWith("/getAccessToken") && request.Headers.Action?.EndsWith("/GetAccessToken") == true)
 			{
 				string clientAddress = (request.Properties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty)?.Address ??
 				                       "undefined";
