@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Security.Authentication;
+using System.Text;
 using Autofac;
 using jalneLio.Common.Domain.DAL;
 using jalneLio.Common.Hibernate.DAL;
@@ -13,14 +16,14 @@ using Xunit;
 
 namespace Quarimex.Pos.Host.Tests;
 
-public class DbMaintenanceTests : IClassFixture<PosServerFixture>
+public class DbMaintenanceTests : IClassFixture<PosApiFixture>
 {
     private readonly PosServerFixture pos;
     private readonly QuarimexPosConfigurationController controller;
 
-    public DbMaintenanceTests(PosServerFixture pos)
+    public DbMaintenanceTests(PosApiFixture api)
     {
-        this.pos = pos;
+        pos = api.Pos;
         controller = new QuarimexPosConfigurationController(pos.Scope.Resolve<HibernateSessionManager>(), pos.Scope.Resolve<IVendorSpecificFactory>(), pos.Service);
     }
 
@@ -53,5 +56,15 @@ public class DbMaintenanceTests : IClassFixture<PosServerFixture>
         var grant = controller.GrantAccess("rest1", "pw", "user");
         Assert.False(grant.Success);
         Assert.Contains("CREATE LOGIN [user] FROM WINDOWS", grant.Message);
+    }
+
+    [Fact]
+    public void TheApiTakesTheLoginAndPasswordPostedAsAForm()
+    {
+        var form = new NameValueCollection { ["login"] = "rest1", ["password"] = "pw", ["userName"] = "user" };
+        using (var client = new WebClient())
+        {
+            Assert.Contains("CREATE LOGIN [user] FROM WINDOWS", Encoding.UTF8.GetString(client.UploadValues(PosApiFixture.Url + "v1/posConfiguration/grantAccess", form)));
+        }
     }
 }
