@@ -51,7 +51,7 @@ namespace Quarimex.Pos.Host.Web
                     corsPolicyBuilder
                         .AllowAnyMethod()
                         .AllowAnyHeader()
-                        .AllowCredentials()
+                        .DisallowCredentials()
                         .SetIsOriginAllowed(hostName => true));
             });
 

@@ -57,7 +57,7 @@ namespace Quarimex.Pos.Host.Web.Extensions
 
         private string GetTokenValue(JToken bodyToken)
         {
-            if (bodyToken is JProperty property)
+            if (bodyToken.First is JProperty property)
             {
                 return property.Value.ToString();
             }

@@ -32,7 +32,7 @@ namespace daldeZa.Auth.Security
         public IAccessToken DecryptAndCheck(string token)
         {
             var parts = (token ?? string.Empty).Split('.');
-            if (parts.Length != 2 || parts[1] != Sign(parts[0]))
+            if (parts.Length != 2 || !FixedTimeEquals(parts[1], Sign(parts[0])))
             {
                 return null;
             }
@@ -46,6 +46,16 @@ namespace daldeZa.Auth.Security
             {
                 return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(payload)));
             }
+        }
+
+        private static bool FixedTimeEquals(string left, string right)
+        {
+            var difference = left.Length ^ right.Length;
+            for (var i = 0; i < left.Length && i < right.Length; i++)
+            {
+                difference |= left[i] ^ right[i];
+            }
+            return difference == 0;
         }
     }
 }
