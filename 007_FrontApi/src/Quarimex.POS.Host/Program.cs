@@ -35,7 +35,7 @@ namespace Quarimex.Pos.Host
             }
             catch (Exception ex)
             {
-                log.Error("Failed to attach SystemEvents handlers", ex);
+                log.TryError("Failed to attach SystemEvents handlers", ex);
             }
 
             AppDomain.CurrentDomain.ProcessExit += CurrentDomainOnProcessExit;

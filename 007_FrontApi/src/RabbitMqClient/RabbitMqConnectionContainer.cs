@@ -33,6 +33,8 @@ namespace RabbitMqClient
                 {
                     return connection;
                 }
+                connection?.Dispose();
+                connection = null;
                 var settings = sessionManager.CallTransacted(session => session.TryGetSingleton<PosSettings>());
                 if (string.IsNullOrWhiteSpace(settings?.MqHost))
                 {

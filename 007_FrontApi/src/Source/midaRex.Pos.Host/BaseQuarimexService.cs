@@ -75,7 +75,7 @@ namespace Quarimex.Pos.Host
 				schedulerHost = AfterWebInit(assemblyVersion, scope);
 				Log.Debug("midaRex POS Service host ready.");
 			}
-			catch (TaskCanceledException e)
+			catch (OperationCanceledException e)
 			{
 				Log.LogException("Cancellation called.", e);
 				Log.Debug("Trying to stop services...");

@@ -44,7 +44,7 @@ namespace Quarimex.Pos.Host.Web.Extensions
             app.Use(async (context, next) =>
             {
                 await next();
-                if (context.Response.StatusCode != 404)
+                if (context.Response.StatusCode != 404 || context.Response.HasStarted)
                 {
                     return;
                 }
