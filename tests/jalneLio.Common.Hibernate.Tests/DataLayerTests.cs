@@ -72,6 +72,23 @@ namespace jalneLio.Common.Hibernate.Tests
         }
 
         [Fact]
+        public void BatchedTransactedCommitsEachBatchOfTheCallback()
+        {
+            var left = 2;
+            sessionManager.RunBatchedTransacted(s =>
+            {
+                if (left == 0)
+                {
+                    return 0;
+                }
+                repository.Add(s, new TestItem { Name = "batch" + left-- });
+                return 1;
+            });
+
+            Assert.Equal(2, sessionManager.CallTransacted(s => repository.GetCount(s)));
+        }
+
+        [Fact]
         public void ReadonlySessionRefusesToSave()
         {
             sessionManager.EntitiesInterceptor = new ReadonlyEntitiesInterceptor();

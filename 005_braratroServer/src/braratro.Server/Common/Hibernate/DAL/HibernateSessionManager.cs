@@ -184,8 +184,7 @@ namespace jalneLio.Common.Hibernate.DAL
             int affected;
             do
             {
-                var session = OpenSession();
-                affected = CallTransacted(s => func(session));
+                affected = CallTransacted(func);
             }
             while (affected > 0);
         }
