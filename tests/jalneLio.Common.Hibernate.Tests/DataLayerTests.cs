@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using jalneLio.Common.Hibernate.DAL;
 using jalneLio.Common.Hibernate.PostgreSql;
+using NHibernate;
 using NHibernate.Tool.hbm2ddl;
 using Xunit;
 
@@ -86,6 +89,28 @@ namespace jalneLio.Common.Hibernate.Tests
             });
 
             Assert.Equal(2, sessionManager.CallTransacted(s => repository.GetCount(s)));
+        }
+
+        [Fact]
+        public void AsyncCallsResumedOnAnotherThreadSaveAndCloseTheirOwnSessions()
+        {
+            var sessions = new List<ISession>();
+            // A thread of its own, blocked on each call: every continuation after the await runs on another thread.
+            Task.Factory.StartNew(() =>
+            {
+                foreach (var commit in new[] { false, true })
+                {
+                    sessions.Add(sessionManager.CallTransactedAsync(async s =>
+                    {
+                        await Task.Delay(10);
+                        repository.Add(s, new TestItem { Name = "async" });
+                        return s;
+                    }, commit).Result);
+                }
+            }, TaskCreationOptions.LongRunning).Wait();
+
+            Assert.All(sessions, s => Assert.False(s.IsOpen));
+            Assert.Equal("async", sessionManager.CallTransacted(s => s.GetSingleton<TestItem>().Name));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace jalneLio.Common.Hibernate.DAL
         private NHibernate.IInterceptor entitiesInterceptor;
         private bool databaseInitialized;
         private ITransactionNotificationListener[] listeners = Array.Empty<ITransactionNotificationListener>();
-        [ThreadStatic] private static Stack<SessionContext> threadSessions;
+        private static readonly AsyncLocal<Stack<SessionContext>> threadSessions = new AsyncLocal<Stack<SessionContext>>();
         private readonly SafeLazy<ISessionFactory> sessionFactoryHolder;
         private readonly SafeLazy<Dialect> dialectHolder;
         private static readonly ILog Log = DaldeZaLogManager.GetLogger(typeof(HibernateSessionManager));
@@ -34,7 +34,7 @@ namespace jalneLio.Common.Hibernate.DAL
 
         private static Stack<SessionContext> Sessions
         {
-            get { return threadSessions ?? (threadSessions = new Stack<SessionContext>()); }
+            get { return threadSessions.Value ?? (threadSessions.Value = new Stack<SessionContext>()); }
         }
 
         public readonly Guid Id = Guid.NewGuid();
@@ -136,6 +136,8 @@ namespace jalneLio.Common.Hibernate.DAL
             var session = OpenSession();
             session.FlushMode = FlushMode.Commit;
             var sessionContext = new SessionContext(session, isAsync, isReadOnly);
+            // Копия стека для этой цепочки вызовов: потоки и задачи, получившие прежний стек, этой сессии не видят.
+            threadSessions.Value = new Stack<SessionContext>(Sessions.Reverse());
             Sessions.Push(sessionContext);
             ContextsBySessions[session] = sessionContext;
             return sessionContext;
