@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using jalneLio.Common.Hibernate.DAL;
 using jalneLio.Common.Hibernate.PostgreSql;
@@ -111,6 +112,25 @@ namespace jalneLio.Common.Hibernate.Tests
 
             Assert.All(sessions, s => Assert.False(s.IsOpen));
             Assert.Equal("async", sessionManager.CallTransacted(s => s.GetSingleton<TestItem>().Name));
+        }
+
+        [Fact]
+        public void CachingRepositoryKeepsEntitiesAddedFromSeveralThreads()
+        {
+            var cache = new CachingRepository<TestItem>(repository);
+            sessionManager.CallTransacted(s => cache.GetCount(s));
+
+            var start = new Barrier(4);
+            Task.WaitAll(Enumerable.Range(0, 4).Select(t => Task.Factory.StartNew(() => sessionManager.RunTransacted(s =>
+            {
+                start.SignalAndWait();
+                for (var i = 0; i < 2000; i++)
+                {
+                    cache.Add(s, new TestItem { Name = t + "-" + i });
+                }
+            }), TaskCreationOptions.LongRunning)).ToArray());
+
+            Assert.Equal(8000, sessionManager.CallTransacted(s => cache.GetCount(s)));
         }
 
         [Fact]

@@ -16,7 +16,9 @@ namespace jalneLio.Common.Hibernate.DAL
 
         protected IDictionary<Guid, T> CachedEntities = new ConcurrentDictionary<Guid, T>();
 
-        private bool initialized;
+        private volatile bool initialized;
+
+        private readonly object initLock = new object();
 
         private readonly bool entityImplementsIDeletable = typeof(ILogicallyDeletable).IsAssignableFrom(typeof(T));
 
@@ -256,14 +258,14 @@ namespace jalneLio.Common.Hibernate.DAL
                 return;
             }
 
-            lock (CachedEntities)
+            lock (initLock)
             {
                 if (initialized)
                 {
                     return;
                 }
 
-                CachedEntities = repository.GetAll(session).ToDictionary(e => e.Id, e => e);
+                CachedEntities = new ConcurrentDictionary<Guid, T>(repository.GetAll(session).ToDictionary(e => e.Id, e => e));
                 initialized = true;
             }
         }
