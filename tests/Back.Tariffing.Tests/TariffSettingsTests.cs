@@ -39,7 +39,7 @@ namespace Back.Tariffing.Tests
                 Edit(grid, 0, "Штраф: превышение времени", "60");
                 Edit(grid, 1, "Штраф: двойной тариф", "90");
                 Edit(grid, 2, null, "30");
-                control.Controls[0].Controls[0].Controls.OfType<Button>().Single(b => b.Text == "\uD83D\uDCBE").PerformClick();
+                Save(control);
 
                 var saved = new TarifficController(null).LoadSettings();
                 Assert.Single(EntityManager.INSTANCE.GetAll<PluginSettings>(), s => s.PluginKey == TarifficPlugin.AssemblyId);
@@ -49,10 +49,16 @@ namespace Back.Tariffing.Tests
             } // closing with unsaved changes asks to save; OK saves
 
             Assert.True(asked);
-            var reopened = Grid(Open(page, null));
+            var older = Open(page, null);
+            var reopened = Grid(older);
             Assert.Equal(new object[] { 60, 90, 30, null }, reopened.Rows.Cast<DataGridViewRow>().Take(4).Select(r => r.Cells["tariff"].Value));
             Assert.Equal(new[] { "Штраф: превышение времени", "Штраф: двойной тариф", "Штраф: двойной тариф", null },
                 reopened.Rows.Cast<DataGridViewRow>().Take(4).Select(r => (string)r.Cells["penalty"].Value));
+
+            Open(page, null); // a second tab while the first is still open: the first saves its own grid
+            Edit(reopened, 3, "Штраф: двойной тариф", "15");
+            Save(older);
+            Assert.Equal(new[] { 60, 90, 30, 15 }, new TarifficController(null).LoadSettings().TimeRelations.Values);
         }
 
         static UserControl Open(BaseTabPage page, Form form)
@@ -62,6 +68,11 @@ namespace Back.Tariffing.Tests
             form?.Show();
             Assert.True(page.LoadData(control));
             return control;
+        }
+
+        static void Save(Control control)
+        {
+            control.Controls[0].Controls[0].Controls.OfType<Button>().Single(b => b.Text == "\uD83D\uDCBE").PerformClick();
         }
 
         static void Edit(DataGridView grid, int row, string penalty, string minutes)

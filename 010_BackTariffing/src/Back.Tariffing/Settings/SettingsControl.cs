@@ -13,7 +13,7 @@ namespace LormeDor.Back.Tariffic.Settings
         CoreSettings _coreSettings;
         TarifficController _controller;
 
-        protected static DataGridView _grid;
+        protected DataGridView _grid;
         protected FlowLayoutPanel _panel;
 
         Button _updateButton;
