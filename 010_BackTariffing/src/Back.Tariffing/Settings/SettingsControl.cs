@@ -178,7 +178,10 @@ namespace LormeDor.Back.Tariffic.Settings
                             _coreSettings.PenaltyRelations[new System.Guid(row.Cells["id"].Value.ToString())] = penaltyId;
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        System.Windows.Forms.MessageBox.Show(row.Cells["fullname"].Value + ": \"" + row.Cells["tariff"].Value + "\" - не число минут, строка не сохранена", "TarifficPlugin");
+                    }
                     
                 }
 
