@@ -84,7 +84,9 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
                 CompanyName = CompanySetup.INSTANCE.CompanyName
             };
             SaveRegistrationToSettings(pluginSettings, deserialized, registration);
-            PostGeneralSettingsToApi(registration);
+            _registration = registration;
+            if (LoadSettings().Count == 0)
+                PostGeneralSettingsToApi(registration);
 
             return registration;
         }
