@@ -353,9 +353,8 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             {
                 if (webEx.Response != null)
                     throw new Exception(new StreamReader(webEx.Response.GetResponseStream()!).ReadToEnd());
+                throw;
             }
-
-            return false;
         }
         
         private static HttpWebRequest ApiRequest(Uri uriWithQuerry, String method, Object parameters=null)
