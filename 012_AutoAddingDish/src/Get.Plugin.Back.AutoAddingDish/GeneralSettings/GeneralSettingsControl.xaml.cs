@@ -239,7 +239,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
 
         private void ChangeButton_Click(object sender, RoutedEventArgs e)
         {
-            if (addingDishesLDataGrid.SelectedItem != null)
+            if (addingDishesLDataGrid.SelectedItem is ViewAutoAddingDish)
             {
                 var autoAddingDish = AutoAddingDishes
                     .First(x => x.Id == ((ViewAutoAddingDish)addingDishesLDataGrid.SelectedItem).Id);
