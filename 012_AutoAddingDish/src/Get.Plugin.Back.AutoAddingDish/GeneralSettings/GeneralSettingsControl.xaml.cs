@@ -175,11 +175,11 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             
             try
             {
-                var response = (HttpWebResponse)ApiRequest(new Uri(urlWithParams), method).GetResponse();
+                using var response = (HttpWebResponse)ApiRequest(new Uri(urlWithParams), method).GetResponse();
 
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
-                    var streamReader = new StreamReader(response.GetResponseStream());
+                    using var streamReader = new StreamReader(response.GetResponseStream());
                     var readerString = streamReader.ReadToEnd();
                 
                     var rawData = JsonConvert.DeserializeObject<SettingsResponse>(readerString);
