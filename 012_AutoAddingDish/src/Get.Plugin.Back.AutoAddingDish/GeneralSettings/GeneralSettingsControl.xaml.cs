@@ -344,7 +344,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
 
             try
             {
-                var response = (HttpWebResponse)ApiRequest(new Uri(uri), method, 
+                using var response = (HttpWebResponse)ApiRequest(new Uri(uri), method, 
                     parameters).GetResponse();
 
                 return response.StatusCode == HttpStatusCode.Created;
@@ -352,7 +352,10 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             catch (WebException webEx)
             {
                 if (webEx.Response != null)
-                    throw new Exception(new StreamReader(webEx.Response.GetResponseStream()!).ReadToEnd());
+                {
+                    using var errorStream = new StreamReader(webEx.Response.GetResponseStream()!);
+                    throw new Exception(errorStream.ReadToEnd());
+                }
                 throw;
             }
         }
