@@ -162,7 +162,14 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             if (validDishes.Count != autoAddingDishes.Count)
             {
                 AutoAddingDishes = validDishes;
-                PostGeneralSettingsToApi(_registration);
+                try
+                {
+                    PostGeneralSettingsToApi(_registration);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Failed to save GeneralSettings:\n" + ex.Message);
+                }
             }
 
             return validDishes;
