@@ -40,7 +40,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
                     var vAutoAddingDish = new ViewAutoAddingDish
                     {
                         Id = skAutoAddingDish.Id,
-                        AddingDishName = skAddingDish.NameLocal
+                        AddingDishName = skAddingDish?.NameLocal
                     };
 
 
