@@ -71,8 +71,8 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
 
 
 
-                    vAutoAddingDish.DishName = skAutoAddingDish.DishId.HasValue ? skDishes.First(x => x.Id == skAutoAddingDish.DishId).NameLocal : "";
-                    vAutoAddingDish.ScaleName = (skAutoAddingDish.ScaleId.HasValue && skAutoAddingDish.Type == AutoAddingDishTypes.DishScale) ? skScales.First(x => x.Id == skAutoAddingDish.ScaleId).NameLocal : "";
+                    vAutoAddingDish.DishName = skAutoAddingDish.DishId.HasValue ? skDishes.FirstOrDefault(x => x.Id == skAutoAddingDish.DishId)?.NameLocal : "";
+                    vAutoAddingDish.ScaleName = (skAutoAddingDish.ScaleId.HasValue && skAutoAddingDish.Type == AutoAddingDishTypes.DishScale) ? skScales.FirstOrDefault(x => x.Id == skAutoAddingDish.ScaleId)?.NameLocal : "";
 
                     var type = "NaN";
 
