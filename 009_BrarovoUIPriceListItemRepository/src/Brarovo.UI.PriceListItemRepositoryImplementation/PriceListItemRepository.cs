@@ -221,7 +221,7 @@ namespace Brarovo.PriceListItemRepositoryImplementation
 			if (includedBySchedule.Any() || included.Any())
 				return true;
 
-			if (notIncluded.Any())
+			if (notIncludedBySchedule.Any() || notIncluded.Any())
 				return false;
 
 			return product.DefaultIncludedInMenu;
