@@ -95,22 +95,26 @@ public class PosServerTests : IClassFixture<PosServerFixture>
     {
         Resolve<UniformSynchronizeService>().Synchronize();
         var commands = Resolve<ServerCommandsService>();
+        var installer = Path.Combine(pos.DataDir, "installer.exe");
+        File.WriteAllText(installer, "");
         pos.QueueOnMain("[{'Type':'ResetExchangeState','CommandParametersJson':{'ResetType':3}}," +
                         "{'Type':'UploadDatabase','CommandParametersJson':{'UploadPath':'" + PosServerFixture.MainUrl + "/upload'}}," +
                         "{'Type':'UploadLogs','CommandParametersJson':{'DateStart':'2000-01-01','DateEnd':'2000-01-02','MaxSizeMb':1,'UploadPath':'" + PosServerFixture.MainUrl + "/upload'}}," +
+                        "{'Type':'UpdateVersion','CommandParametersJson':{'InstallerDownloadLink':'" + new Uri(installer) + "'}}," +
                         "{'Type':'DisableSynchronization','Message':'stop'}]");
         var before = pos.MainAnswers().Length;
-        for (var i = 0; i < 4; i++)
+        for (var i = 0; i < 5; i++)
         {
             commands.ProcessServerCommands();
         }
 
         var answers = pos.MainAnswers().Skip(before).ToArray();
-        Assert.Equal(4, answers.Length);
+        Assert.Equal(5, answers.Length);
         Assert.Equal(-1, Sessions.CallTransacted(s => s.Query<TwoWayExchangeState>().Single().ImportedRevision));
         Assert.Contains("backup.zip", answers[1]);
         Assert.Single(Directory.GetFiles(Path.Combine(pos.MainDir, "uploads"), "*backup.zip"));
         Assert.Contains("No files to upload", answers[2]);
+        Assert.Contains("does not have a signature: it is not run", answers[3]);
         Assert.False(pos.State.IsSynchronizationEnabled);
         pos.State.IsSynchronizationEnabled = true;
     }

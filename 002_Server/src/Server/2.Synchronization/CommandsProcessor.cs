@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -330,14 +329,7 @@ namespace midaRex.Pos.Synchronization.Services
             if (parameters.InstallerSignature.IsNullOrEmpty())
             {
                 Log.Debug("PosInstaller does not have a signature.");
-                var runInstaller = parameters.CommandLineParameters != null ? Process.Start(filePath, parameters.CommandLineParameters) : Process.Start(filePath);
-
-                runInstaller.WaitForExit();
-
-                if (runInstaller.ExitCode != 0)
-                {
-                    return CommandsResponse.CreateError("Pos failed to update with code: " + runInstaller.ExitCode, CommandsResponse.CommandsErrorType.Unknown);
-                }
+                return CommandsResponse.CreateError("PosInstaller does not have a signature: it is not run.", CommandsResponse.CommandsErrorType.Unknown);
             }
             else
             {
