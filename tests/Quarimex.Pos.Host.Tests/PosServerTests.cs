@@ -72,6 +72,40 @@ public class PosServerTests : IClassFixture<PosServerFixture>
     }
 
     [Fact]
+    public void PingShowsTheErrorAnswerOfMain()
+    {
+        SyncUriHolder.Instance.UpdateBaseUri(PosServerFixture.MainUrl + "/none/", 0);
+        try
+        {
+            Resolve<UniformSynchronizeService>().Synchronize();
+        }
+        finally
+        {
+            SyncUriHolder.Instance.UpdateBaseUri(PosServerFixture.MainUrl, 0);
+        }
+        Assert.Contains("{\"error\":\"unknown path /none/api/pos/sync\"}", pos.Service.Ping().LastErrorExchangeMessage);
+    }
+
+    [Fact]
+    public void SynchronizationStoresTheOrganizationIdAndCultureThatMainSends()
+    {
+        Resolve<UniformSynchronizeService>().Synchronize();
+        var organization = Path.Combine(pos.MainDir, "organization.json");
+        File.WriteAllText(organization, "{'Id':'7d9c1e2a-5b0e-4a7e-9a53-2f1f6e0c9b11','OrganizationId':'0f8fad5b-d9cb-469f-a165-70867728950e'," +
+                                        "'Name':'Main stand-in organization','CultureName':'de-DE','CurrencyIsoName':'USD'}");
+        try
+        {
+            Resolve<UniformSynchronizeService>().Synchronize();
+        }
+        finally
+        {
+            File.Delete(organization);
+        }
+        var stored = Sessions.CallTransacted(s => s.GetSingleton<OrganizationSettings>());
+        Assert.Equal((new Guid("0f8fad5b-d9cb-469f-a165-70867728950e"), "de-DE"), (stored.OrganizationId, stored.CultureName));
+    }
+
+    [Fact]
     public void MaintenanceOnMainKeepsThePosOnlineUntilTheNextSuccessfulExchange()
     {
         var maintenance = Path.Combine(pos.MainDir, "maintenance");

@@ -29,7 +29,7 @@ namespace Quarimex.Pos.Domain
 		{
 			LastExchangeTime = exchangeTime;
 			LastErrorExchangeTime = exchangeTime;
-			LastErrorExchangeMessage = string.Format(errorMessage);
+			LastErrorExchangeMessage = errorMessage;
 		}
 	}
 }

@@ -124,8 +124,9 @@ namespace Quarimex.Pos.Domain
 		{
 			if (oldSettings == null) throw new ArgumentNullException("oldSettings");
 			if (newSettings == null) throw new ArgumentNullException("newSettings");
-			oldSettings.OrganizationId = newSettings.Id;
+			oldSettings.OrganizationId = newSettings.OrganizationId;
 			oldSettings.Name = newSettings.Name;
+			oldSettings.CultureName = newSettings.CultureName;
 			oldSettings.CurrencyIsoName = newSettings.CurrencyIsoName;
 			oldSettings.MinimumDenomination = newSettings.MinimumDenomination;
 			oldSettings.DecimalPartLength = newSettings.DecimalPartLength;
