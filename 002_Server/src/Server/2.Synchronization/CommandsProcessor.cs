@@ -311,8 +311,10 @@ namespace midaRex.Pos.Synchronization.Services
 
             try
             {
-                var wc = new WebClient();
-                wc.DownloadFile(new Uri(parameters.InstallerDownloadLink), filePath);
+                using (var wc = new WebClient())
+                {
+                    wc.DownloadFile(new Uri(parameters.InstallerDownloadLink), filePath);
+                }
             }
             catch (Exception ex)
             {

@@ -43,9 +43,14 @@ namespace midaRex.Pos.Synchronization.Services
                 throw new FileUploadException("No databases to upload");
             }
 
-            dataFiles.Add(CloudUploadHelper.ReadAndZip(backedUpDatabase));
-
-            File.Delete(backedUpDatabase);
+            try
+            {
+                dataFiles.Add(CloudUploadHelper.ReadAndZip(backedUpDatabase));
+            }
+            finally
+            {
+                File.Delete(backedUpDatabase);
+            }
 
             // orders
             if (uploadOrders)
@@ -54,11 +59,16 @@ namespace midaRex.Pos.Synchronization.Services
                 var zipOrdersName = new DirectoryInfo(backedUpOrders).Name + ".zip";
                 var zipPath = Path.Combine(Directory.GetParent(backedUpOrders).FullName, zipOrdersName);
 
-                CloudUploadHelper.ZipDirectory(backedUpOrders, zipPath);
-                dataFiles.Add(CloudUploadHelper.GetFileToSendByPath(zipPath));
-
-                Directory.Delete(backedUpOrders, true);
-                File.Delete(zipPath);
+                try
+                {
+                    CloudUploadHelper.ZipDirectory(backedUpOrders, zipPath);
+                    dataFiles.Add(CloudUploadHelper.GetFileToSendByPath(zipPath));
+                }
+                finally
+                {
+                    Directory.Delete(backedUpOrders, true);
+                    File.Delete(zipPath);
+                }
             }
 
             return dataFiles;
