@@ -47,15 +47,15 @@ namespace midaRex.Pos.Common.Config
 		{
 			try
 			{
-				var overrides = new NameValueCollection();
-				var path = LoadOverrides(overrides, log);
-				if (string.IsNullOrEmpty(path))
-				{
-					return false;
-				}
-				overrides.Set(key, value.ToString().ToLowerInvariant());
 				lock (FileLock)
 				{
+					var overrides = new NameValueCollection();
+					var path = LoadOverrides(overrides, log);
+					if (string.IsNullOrEmpty(path))
+					{
+						return false;
+					}
+					overrides.Set(key, value.ToString().ToLowerInvariant());
 					File.WriteAllLines(path, overrides.AllKeys.Select(k => k + "=" + overrides[k]));
 				}
 				log.Info($"Config value '{key}' overridden with '{value}'");
