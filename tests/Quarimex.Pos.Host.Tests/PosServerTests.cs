@@ -134,7 +134,7 @@ public class PosServerTests : IClassFixture<PosServerFixture>
         pos.QueueOnMain("[{'Type':'ResetExchangeState','CommandParametersJson':{'ResetType':3}}," +
                         "{'Type':'UploadDatabase','CommandParametersJson':{'UploadPath':'" + PosServerFixture.MainUrl + "/upload'}}," +
                         "{'Type':'UploadLogs','CommandParametersJson':{'DateStart':'2000-01-01','DateEnd':'2000-01-02','MaxSizeMb':1,'UploadPath':'" + PosServerFixture.MainUrl + "/upload'}}," +
-                        "{'Type':'UpdateVersion','CommandParametersJson':{'InstallerDownloadLink':'" + new Uri(installer) + "'}}," +
+                        "{'Type':'UpdateVersion','CommandParametersJson':{'InstallerDownloadLink':'" + new Uri(installer) + "','ResponseQueue':'q1'}}," +
                         "{'Type':'DisableSynchronization','Message':'stop'}]");
         var before = pos.MainAnswers().Length;
         for (var i = 0; i < 5; i++)
@@ -149,6 +149,7 @@ public class PosServerTests : IClassFixture<PosServerFixture>
         Assert.Single(Directory.GetFiles(Path.Combine(pos.MainDir, "uploads"), "*backup.zip"));
         Assert.Contains("No files to upload", answers[2]);
         Assert.Contains("does not have a signature: it is not run", answers[3]);
+        Assert.False(File.Exists(CommonConstants.UpdateVersionResponseQueueFileName));
         Assert.False(pos.State.IsSynchronizationEnabled);
         pos.State.IsSynchronizationEnabled = true;
     }

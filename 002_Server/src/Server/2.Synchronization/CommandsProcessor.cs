@@ -331,6 +331,7 @@ namespace midaRex.Pos.Synchronization.Services
             if (parameters.InstallerSignature.IsNullOrEmpty())
             {
                 Log.Debug("PosInstaller does not have a signature.");
+                File.Delete(CommonConstants.UpdateVersionResponseQueueFileName);
                 return CommandsResponse.CreateError("PosInstaller does not have a signature: it is not run.", CommandsResponse.CommandsErrorType.Unknown);
             }
             else
@@ -343,12 +344,14 @@ namespace midaRex.Pos.Synchronization.Services
                     {
                         if (!troubleshooterHolder.IsAlive())
                         {
+                            File.Delete(CommonConstants.UpdateVersionResponseQueueFileName);
                             return CommandsResponse.CreateError("Troubleshooter is unavailable", CommandsResponse.CommandsErrorType.Unknown);
                         }
 
                         var response = troubleshooterHolder.RunApplication(filePath, parameters.InstallerSignature, parameters.CommandLineParameters);
                         if (response.ExecutionResult != RunApplicationResult.ExecuteApplicationResult.Success)
                         {
+                            File.Delete(CommonConstants.UpdateVersionResponseQueueFileName);
                             return CommandsResponse.CreateError("Troubleshooter failed running installer with status: " + response, CommandsResponse.CommandsErrorType.Unknown);
                         }
                     }
@@ -356,6 +359,7 @@ namespace midaRex.Pos.Synchronization.Services
                 catch (Exception ex)
                 {
                     Log.Error("Call to troubleshooter service failed.", ex);
+                    File.Delete(CommonConstants.UpdateVersionResponseQueueFileName);
                     return CommandsResponse.CreateError("Call to troubleshooter service failed: " + ex, CommandsResponse.CommandsErrorType.Unknown);
                 }
             }
