@@ -86,10 +86,8 @@ namespace Brarovo.PriceListItemRepositoryImplementation
 		public void UpdateNow(ICollection<DepartmentEntity> departments, PriceListUpdateCallType priceListUpdateCallType)
 		{
 			var updated = Update(departments, priceListUpdateCallType, true);
-			{
-				if (!updated)
-					return;
-			}
+			if (!updated)
+				return;
 
 			if (Enabled)
 			{
