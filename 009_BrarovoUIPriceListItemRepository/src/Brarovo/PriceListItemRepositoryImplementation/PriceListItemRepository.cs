@@ -99,8 +99,8 @@ namespace Brarovo.PriceListItemRepositoryImplementation
 		public bool Update(ICollection<DepartmentEntity> departments, PriceListUpdateCallType priceListUpdateCallType,
 			bool force = false, bool fullUpdate = false, bool requestKnownDepartmentsAfter = false)
 		{
-			var isUpdated = CheckBeforeUpdate(force);
-			if (!isUpdated)
+			var canStart = CheckBeforeUpdate(force);
+			if (!canStart)
 				return false;
 
 			var businessDay = DateTimeUtils.GetBusinessDay(departments);
@@ -397,9 +397,9 @@ namespace Brarovo.PriceListItemRepositoryImplementation
 					}
 
 					//удаляем priceListItemDto, которые соответствуют этим ключам
-					foreach (var ibk in ItemsByKey.Where(ibk => allPriceListItemKeysForDepartment.Contains(ibk.Key)).ToList())
+					foreach (var item in ItemsByKey.Where(item => allPriceListItemKeysForDepartment.Contains(item.Key)).ToList())
 					{
-						RemoveByDto(ibk);
+						RemoveByDto(item);
 					}
 				}
 			}
@@ -608,9 +608,9 @@ namespace Brarovo.PriceListItemRepositoryImplementation
 			UpdateData(result, requestedDepartments, true);
 		}
 
-		private void HandleResult(PriceListUpdateDto result, ICollection<DepartmentEntity> requestedDeprtments)
+		private void HandleResult(PriceListUpdateDto result, ICollection<DepartmentEntity> requestedDepartments)
 		{
-			UpdateData(result, requestedDeprtments);
+			UpdateData(result, requestedDepartments);
 
 			if (Updated != null)
 				Updated(result);
