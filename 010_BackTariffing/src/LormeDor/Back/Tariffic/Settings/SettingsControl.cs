@@ -23,9 +23,9 @@ namespace LormeDor.Back.Tariffic.Settings
 
         bool _isNeedSave;
 
-        FlowLayoutPanel _categoriesHeader;
+        FlowLayoutPanel _buttonsHeader;
 
-        System.Collections.Generic.Dictionary<System.Guid, System.String> _penaltys;
+        System.Collections.Generic.Dictionary<System.Guid, System.String> _penalties;
 
         public SettingsControl()
         {
@@ -45,9 +45,9 @@ namespace LormeDor.Back.Tariffic.Settings
             _layoutPanel.AutoSizeMode = AutoSizeMode.GrowOnly;
 
 
-            _categoriesHeader = new FlowLayoutPanel();
-            _categoriesHeader.Dock = DockStyle.Fill;
-            _categoriesHeader.AutoSizeMode = AutoSizeMode.GrowOnly;
+            _buttonsHeader = new FlowLayoutPanel();
+            _buttonsHeader.Dock = DockStyle.Fill;
+            _buttonsHeader.AutoSizeMode = AutoSizeMode.GrowOnly;
 
 
             _grid = new DataGridView()
@@ -75,7 +75,7 @@ namespace LormeDor.Back.Tariffic.Settings
                 ReadOnly = true
             });
 
-            _penaltys = EntityManager.INSTANCE.GetAll<Product>()
+            _penalties = EntityManager.INSTANCE.GetAll<Product>()
                                         .Where(w => !w.Deleted && !string.IsNullOrEmpty(w.FullName) && w.Type.Code == 2)
                                         .Select(s => new System.Collections.Generic.KeyValuePair<System.Guid, System.String>(s.Id, s.Name.ToString()))
                                         .ToDictionary(x => x.Key, y => y.Value);
@@ -84,7 +84,7 @@ namespace LormeDor.Back.Tariffic.Settings
             {
                 Name = "penalty",
                 HeaderText = "Штраф",
-                DataSource = _penaltys.Values.ToArray(),
+                DataSource = _penalties.Values.ToArray(),
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = 250
             });
@@ -95,7 +95,7 @@ namespace LormeDor.Back.Tariffic.Settings
                 HeaderText = "Минут"
             });
 
-            _grid.DataError += new DataGridViewDataErrorEventHandler(DataGridView1_DataError);
+            _grid.DataError += new DataGridViewDataErrorEventHandler(GridDataError);
             _grid.CurrentCellChanged += new System.EventHandler(CurrentCellChangedEvent);
 
             _panel = new FlowLayoutPanel()
@@ -113,12 +113,12 @@ namespace LormeDor.Back.Tariffic.Settings
             _saveButton = new Button() { Text = "\uD83D\uDCBE" };
             _saveButton.Click += new System.EventHandler(ButtonSaveClick);
             
-            _categoriesHeader.Height = _updateButton.Height + 10;
+            _buttonsHeader.Height = _updateButton.Height + 10;
             
-            _categoriesHeader.Controls.Add(_updateButton);
-            _categoriesHeader.Controls.Add(_saveButton);
+            _buttonsHeader.Controls.Add(_updateButton);
+            _buttonsHeader.Controls.Add(_saveButton);
 
-            _layoutPanel.Controls.Add(_categoriesHeader, 0, 0);
+            _layoutPanel.Controls.Add(_buttonsHeader, 0, 0);
             _layoutPanel.Controls.Add(_grid, 0, 1);
 
             Controls.Add(_layoutPanel);
@@ -163,7 +163,7 @@ namespace LormeDor.Back.Tariffic.Settings
             {
                 if (row.Cells["tariff"].Value != null && row.Cells["penalty"].Value != null)
                 {
-                    var penaltyId = _penaltys.FirstOrDefault(x => x.Value == row.Cells["penalty"].Value.ToString()).Key;
+                    var penaltyId = _penalties.FirstOrDefault(x => x.Value == row.Cells["penalty"].Value.ToString()).Key;
 
                     try
                     {
@@ -202,7 +202,7 @@ namespace LormeDor.Back.Tariffic.Settings
 
                 var products = EntityManager.INSTANCE.GetAll<Product>().Where(w => !w.Deleted && !string.IsNullOrWhiteSpace(w.FullName)).ToList();
 
-                var ip = 0;
+                var rowIndex = 0;
 
                 _grid.Rows.Add(products.Count);
 
@@ -210,15 +210,15 @@ namespace LormeDor.Back.Tariffic.Settings
                 {
                     if (_coreSettings.PenaltyRelations.Keys.Contains(product.Id))
                     {
-                        var defultTariff = _coreSettings.TimeRelations[product.Id];
+                        var defaultTariff = _coreSettings.TimeRelations[product.Id];
 
-                        _penaltys.TryGetValue(_coreSettings.PenaltyRelations[product.Id], out string penalty);
+                        _penalties.TryGetValue(_coreSettings.PenaltyRelations[product.Id], out string penalty);
 
-                        this.FillRow(_grid.Rows[ip++], product, penalty, defultTariff);
+                        this.FillRow(_grid.Rows[rowIndex++], product, penalty, defaultTariff);
                     }
                     else
                     {
-                        this.FillRow(_grid.Rows[ip++], product);
+                        this.FillRow(_grid.Rows[rowIndex++], product);
                     }
                 }
             }
@@ -228,20 +228,20 @@ namespace LormeDor.Back.Tariffic.Settings
             }
         }
 
-        void FillRow(DataGridViewRow dataGridViewRow, Product product, string penalty = null, int defultTariff = 0)
+        void FillRow(DataGridViewRow dataGridViewRow, Product product, string penalty = null, int defaultTariff = 0)
         {
             dataGridViewRow.Cells["id"].Value = product.Id;
             dataGridViewRow.Cells["fullname"].Value = product.Name;
-            if (defultTariff != 0 && penalty != null)
+            if (defaultTariff != 0 && penalty != null)
             {
-                dataGridViewRow.Cells["tariff"].Value = defultTariff;
+                dataGridViewRow.Cells["tariff"].Value = defaultTariff;
                 dataGridViewRow.Cells["penalty"].Value = penalty;
             }
                 
 
         }
 
-        void DataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs anError)
+        void GridDataError(object sender, DataGridViewDataErrorEventArgs anError)
         {
             _isNeedSave = true;
 
