@@ -226,8 +226,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
 
         private List<ViewAutoAddingDish> FilterAutoAddingDishesByOrderType(bool inside)
         {
-            var result = _autoAddingDishes;
-            return result?.Where(d => AutoAddingDishes
+            return _autoAddingDishes?.Where(d => AutoAddingDishes
                 .Any(autoAddingDish => 
                     autoAddingDish.Id.Equals(d.Id) && 
                     autoAddingDish.Inside.Equals(inside))).ToList();
