@@ -366,9 +366,9 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             }
         }
         
-        private static HttpWebRequest ApiRequest(Uri uriWithQuerry, String method, Object parameters=null)
+        private static HttpWebRequest ApiRequest(Uri uriWithQuery, String method, Object parameters=null)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uriWithQuerry);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uriWithQuery);
             request.Method = method;
             request.ContentType = "application/json";
             
@@ -454,7 +454,7 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
                     return;
                 }
 
-                IsValidAutoDish(_autoDishesImport);
+                RemoveInvalidAutoDishes(_autoDishesImport);
                 AutoAddingDishes = _autoDishesImport;
                 SaveSettings();
 
@@ -470,30 +470,30 @@ namespace Get.Plugin.Back.AutoAddingDish.GeneralSettings
             }
         }
 
-        private void IsValidAutoDish(List<AutoAddingDishItem> skAutoAddingDishes)
+        private void RemoveInvalidAutoDishes(List<AutoAddingDishItem> skAutoAddingDishes)
         {
-            var nullAutoDishes = new List<AutoAddingDishItem>();
+            var invalidAutoDishes = new List<AutoAddingDishItem>();
             var products = EntityManager.INSTANCE.GetAll<Product>();
 
             foreach (var skAutoAddingDish in skAutoAddingDishes.Where(x => x.Id != 0))
             {
                 if (products.FirstOrDefault(x => x.Id == skAutoAddingDish.AddingDishId) == null)
                 {
-                    nullAutoDishes.Add(skAutoAddingDish);
+                    invalidAutoDishes.Add(skAutoAddingDish);
                 }
                 else if (skAutoAddingDish.Amount < 1 || 
                          !Enum.IsDefined(typeof(AutoAddingDishTypes), skAutoAddingDish.Type) ||
                          skAutoAddingDishes.Count(i => i.Id == skAutoAddingDish.Id) > 1)
                 {
-                    nullAutoDishes.Add(skAutoAddingDish);
+                    invalidAutoDishes.Add(skAutoAddingDish);
                 }
             }
 
-            _autoDishesImport.RemoveAll(nullAutoDishes.Contains);
+            _autoDishesImport.RemoveAll(invalidAutoDishes.Contains);
 
-            if (nullAutoDishes.Count > 0)
+            if (invalidAutoDishes.Count > 0)
             {
-                MessageBox.Show($"Блюда не найдены или содержат ошибки:\n{JsonConvert.SerializeObject(nullAutoDishes.Select(i => i.AddingDishId))}");
+                MessageBox.Show($"Блюда не найдены или содержат ошибки:\n{JsonConvert.SerializeObject(invalidAutoDishes.Select(i => i.AddingDishId))}");
             }
         }
 
