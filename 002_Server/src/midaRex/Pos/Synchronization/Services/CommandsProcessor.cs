@@ -67,8 +67,7 @@ namespace midaRex.Pos.Synchronization.Services
                         break;
 
                     case ServerCommandType.RecreateDb:
-                        var message = $"Biz server requested DB recreation with message '{c.Message}'.";
-                        Log.Warn(message);
+                        Log.Warn($"Biz server requested DB recreation with message '{c.Message}'.");
                         Task.Factory.StartLong(() => { synchronizeService.Synchronize(true); });
                         break;
 
@@ -172,8 +171,8 @@ namespace midaRex.Pos.Synchronization.Services
 
             try
             {
-                var uploadedLogs = databaseUploadService.Upload(command.CommandParametersJson.FromJson<UploadDatabaseParameters>());
-                return CommandsResponse.Create(uploadedLogs);
+                var uploadedDatabase = databaseUploadService.Upload(command.CommandParametersJson.FromJson<UploadDatabaseParameters>());
+                return CommandsResponse.Create(uploadedDatabase);
             }
             catch (FileUploadException fileException)
             {
@@ -248,7 +247,7 @@ namespace midaRex.Pos.Synchronization.Services
             }
         }
 
-        private void UseSettingsFromMain(Quarimex.Pos.Domain.PosServerState posServerState, ServerCommand command)
+        private void UseSettingsFromMain(PosServerState posServerState, ServerCommand command)
         {
             posSettingsManager.ApplyCommand(command);
             if (posSettingsManager.UseWcf == posServerState.UseWcf)
