@@ -81,8 +81,7 @@ namespace midaRex.Pos.Common.Services
 
 					if (result.HasFlag(UpdateSettingsStatus.ResetDatabase))
 					{
-						var message = $"Login or hostname was changed (new hostname: {settings.MainServerHost}, new login: {settings.Login}). Recreating database requested from Front.";
-						Log.Warn(message);
+						Log.Warn($"Login or hostname was changed (new hostname: {settings.MainServerHost}, new login: {settings.Login}). Recreating database requested from Front.");
 						databaseCleaner?.CleanDb(vendorSpecificFactory.GetDbInitializer());
 					}
 
