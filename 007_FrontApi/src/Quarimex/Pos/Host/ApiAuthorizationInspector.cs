@@ -13,19 +13,6 @@ using midaRex.Pos.Common;
 
 namespace Quarimex.Pos.Host
 {
-	public sealed class ApiAuthorizationHandlingElement : BehaviorExtensionElement
-	{
-		protected override object CreateBehavior()
-		{
-			return new ApiAuthorizationInspector(null);
-		}
-
-		public override Type BehaviorType
-		{
-			get { return typeof(ApiAuthorizationInspector); }
-		}
-	}
-
 	public class ApiAuthorizationInspector : IDispatchMessageInspector, IEndpointBehavior
 	{
 		private readonly IAccessTokenService<IAccessTokenData, IAccessToken> apiAccessTokenService;

@@ -7,10 +7,6 @@ using Microsoft.Extensions.Options;
 
 namespace Quarimex.Pos.Host.Web.Auth
 {
-    public class StubAuthSchemeOptions : AuthenticationSchemeOptions
-    {
-    }
-
     public class StubAuthHandler : AuthenticationHandler<StubAuthSchemeOptions>
     {
         public const string StubAuthScheme = "Stub";
