@@ -51,23 +51,23 @@ namespace Quarimex.Pos.Host
 				Version assemblyVersion = GetAssemblyVersion();
 				Log.Debug($"Configuring midaRex POS Service version {assemblyVersion}...");
 
-				scope = CallBeforeInit(CancellationToken);
+				scope = CallBeforeInit(CancellationTokenSource);
 
-				if (CancellationToken.IsCancellationRequested)
+				if (CancellationTokenSource.IsCancellationRequested)
 				{
 					return;
 				}
 
-				Init(CancellationToken.Token);
+				Init(CancellationTokenSource.Token);
 
-				if (CancellationToken.IsCancellationRequested)
+				if (CancellationTokenSource.IsCancellationRequested)
 				{
 					return;
 				}
 
-				CallAfterInit(CancellationToken);
+				CallAfterInit(CancellationTokenSource);
 
-				if (CancellationToken.IsCancellationRequested)
+				if (CancellationTokenSource.IsCancellationRequested)
 				{
 					return;
 				}
@@ -123,11 +123,11 @@ namespace Quarimex.Pos.Host
 			return schedulerHost;
 		}
 
-		private void Init(CancellationToken cancellationTokenToken)
+		private void Init(CancellationToken cancellationToken)
 		{
 			ConfigurationHelper.SubstituteLogManager();
 
-			ConfigurationHelper.Configure(cancellationTokenToken).Wait(cancellationTokenToken);
+			ConfigurationHelper.Configure(cancellationToken).Wait(cancellationToken);
 		}
 
 		protected override void HandlePowerEvent(PowerBroadcastStatus powerStatus)
@@ -193,8 +193,8 @@ namespace Quarimex.Pos.Host
 
 		private void RestoreConfigValuesIfRequired()
 		{
-			var prevConfigValue = string.Empty;
-			var newConfigValue = string.Empty;
+			var useWcfValue = string.Empty;
+			var useWcfBeforeRestartValue = string.Empty;
 			try
 			{
 				var overrides = new NameValueCollection();
@@ -204,25 +204,25 @@ namespace Quarimex.Pos.Host
           return;
 			  }
 
-				prevConfigValue = overrides["useWcf"];
-				newConfigValue = overrides["useWcfBeforeRestart"];
-				if (prevConfigValue == null || newConfigValue == null)
+				useWcfValue = overrides["useWcf"];
+				useWcfBeforeRestartValue = overrides["useWcfBeforeRestart"];
+				if (useWcfValue == null || useWcfBeforeRestartValue == null)
 				{
 					return;
 			  }
 
-		    if (newConfigValue != prevConfigValue)
+		    if (useWcfBeforeRestartValue != useWcfValue)
 		    {
-		      bool useWcf = bool.Parse(newConfigValue);
+		      bool useWcf = bool.Parse(useWcfBeforeRestartValue);
           ConfigUtils.OverrideConfigValue("useWcf", useWcf, Log);
 		    }
 			}
 			catch (Exception e)
 			{
 				Log.Error("Failed to restore old config values. useWcfBeforeRestart: "
-									+ newConfigValue
+									+ useWcfBeforeRestartValue
 									+ " useWcf: "
-									+ prevConfigValue , e);
+									+ useWcfValue , e);
 			}
 		}
 

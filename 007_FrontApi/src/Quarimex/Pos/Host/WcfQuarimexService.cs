@@ -23,7 +23,7 @@ namespace Quarimex.Pos.Host
             return typeof(WcfQuarimexService).Assembly.GetName().Version;
         }
 
-        protected override ILifetimeScope CallBeforeInit(CancellationTokenSource cancellationToken)
+        protected override ILifetimeScope CallBeforeInit(CancellationTokenSource cancellationTokenSource)
         {
             return scope;
         }

@@ -11,7 +11,7 @@ namespace jalneLio.Common.Win
     {
         private Task startTask;
 
-        protected CancellationTokenSource CancellationToken { get; } = new CancellationTokenSource();
+        protected CancellationTokenSource CancellationTokenSource { get; } = new CancellationTokenSource();
 
         protected abstract void StartServices();
 
@@ -24,7 +24,7 @@ namespace jalneLio.Common.Win
 
         protected override void OnStop()
         {
-            CancellationToken.Cancel();
+            CancellationTokenSource.Cancel();
             startTask?.Wait(System.TimeSpan.FromSeconds(30));
             StopServices();
         }
