@@ -28,15 +28,15 @@ namespace Quarimex.Pos.Host
 
         public ExceptionWrapperHandler(IPosApiHandler<TRequest, TResponse> innerHandler,
 			ISessionManager sessionManager,
-			ILog Log, string frontErrorMessage)
+			ILog log, string frontErrorMessage)
         {
             this.innerHandler = innerHandler;
             this.sessionManager = sessionManager;
-            this.log = Log;
+            this.log = log;
             this.frontErrorMessage = frontErrorMessage;
         }
 
-        public TResponse Handle(TRequest request, params object[] p)
+        public TResponse Handle(TRequest request, params object[] formatArgs)
         {
             try
             {
@@ -44,13 +44,13 @@ namespace Quarimex.Pos.Host
             }
             catch (Exception e)
             {
-                throw WrapException(e, frontErrorMessage, p);
+                throw WrapException(e, frontErrorMessage, formatArgs);
             }
         }
 
-        private Exception WrapException(Exception e, string frontErrorMessage, params object[] p)
+        private Exception WrapException(Exception e, string frontErrorMessage, params object[] formatArgs)
         {
-            string requestName = Util.GetMessage(frontErrorMessage, p);
+            string requestName = Util.GetMessage(frontErrorMessage, formatArgs);
 
             log.Warn(e.Message, e);
 

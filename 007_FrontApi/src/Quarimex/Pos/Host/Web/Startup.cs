@@ -161,7 +161,7 @@ namespace Quarimex.Pos.Host.Web
             });
 
             app.UseCustomExceptionHandler();
-            app.UseCustom404Handler(path => Log.Warn($"Endpoint not found : {path.Method} {path.Path}"));
+            app.UseCustom404Handler(request => Log.Warn($"Endpoint not found : {request.Method} {request.Path}"));
             
             app.Use(async (context, next) =>
             {

@@ -26,8 +26,8 @@ namespace Quarimex.Pos.Host.Web.Auth
             if (request.Path.Value.Contains("getAccessToken"))
             {
                 var reqRemoteIp = request.HttpContext.Connection.RemoteIpAddress;
-                var xForwardedForHeadersKeys = request.Headers.Keys.Contains("X-Forwarded-For") ? request.Headers["X-Forwarded-For"].ToString() : "undefined";
-                var remoteIp = !(reqRemoteIp is null) ? reqRemoteIp.ToString() : xForwardedForHeadersKeys;
+                var forwardedFor = request.Headers.Keys.Contains("X-Forwarded-For") ? request.Headers["X-Forwarded-For"].ToString() : "undefined";
+                var remoteIp = !(reqRemoteIp is null) ? reqRemoteIp.ToString() : forwardedFor;
 
                 var userAgent = request.Headers["User-Agent"];
 
@@ -50,8 +50,8 @@ namespace Quarimex.Pos.Host.Web.Auth
 
             ThreadLocalCollection.SetValue("terminalId", terminalAccessToken.TerminalId);
 
-            string terminalGrId = request.Headers["terminalGroupId"];
-            ThreadLocalCollection.SetValue("terminalGroupId", terminalGrId);
+            string terminalGroupId = request.Headers["terminalGroupId"];
+            ThreadLocalCollection.SetValue("terminalGroupId", terminalGroupId);
 
             return Task.CompletedTask;
         }

@@ -25,16 +25,16 @@ namespace Quarimex.Pos.Host.Web.Extensions
             if (route.Contains("Xdto"))
             {
                 var streamReader = new StreamReader(context.Request.Body, Encoding.UTF8);
-                var str = await streamReader.ReadToEndAsync();
+                var requestBody = await streamReader.ReadToEndAsync();
                 try
                 {
-                    var tokenBody = JToken.Parse(str);
+                    var tokenBody = JToken.Parse(requestBody);
                     var tokenValue = GetTokenValue(tokenBody);
                     newBodyStr = tokenValue;
                 }
                 catch
                 {
-                    newBodyStr = str;
+                    newBodyStr = requestBody;
                 }
 
                 if (string.IsNullOrWhiteSpace(newBodyStr))
