@@ -29,8 +29,7 @@ namespace Quarimex.Pos.Host.Web.Extensions
                 try
                 {
                     var tokenBody = JToken.Parse(requestBody);
-                    var tokenValue = GetTokenValue(tokenBody);
-                    newBodyStr = tokenValue;
+                    newBodyStr = GetTokenValue(tokenBody);
                 }
                 catch
                 {
