@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
-using jalneLio.Common;
 using jalneLio.Service.Contracts.Data.SMS;
-using ProtoBuf;
 
 namespace jalneLio.Service.Contracts.Data
 {
@@ -94,15 +91,5 @@ namespace jalneLio.Service.Contracts.Data
         {
             return !String.IsNullOrEmpty(this.Name) && !string.IsNullOrEmpty(this.Inn);
         }
-    }
-
-    public class LegalEntityExtended : LegalEntity
-    {
-        public LegalEntityExtended()
-        {
-            this.CrmIds = new List<string>();
-        }
-
-        public ICollection<string> CrmIds { get; set; }
     }
 }

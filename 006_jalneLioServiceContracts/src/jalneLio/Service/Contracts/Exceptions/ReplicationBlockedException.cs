@@ -1,13 +1,6 @@
-using System;
 
 namespace jalneLio.Service.Contracts.Exceptions
 {
-    public abstract class CustomFaultException : Exception
-    {
-        public string ErrorMessage { get; set; }
-        public string FrontMessage { get; set; }
-    }
-
     public sealed class ReplicationBlockedException : CustomFaultException
     {
         public string OrganizationExternalId { get; set; }

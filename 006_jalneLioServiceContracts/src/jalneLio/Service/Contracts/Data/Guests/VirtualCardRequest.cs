@@ -8,31 +8,6 @@ using jalneLio.Service.Contracts.CommonGrpc.Data;
 namespace jalneLio.Service.Contracts.Data.Guests
 {
     [DataContract, ProtoContract]
-    public sealed class ValidateGuestInfoRequest
-    {
-        private ValidateGuestInfoRequest() {}
-
-        public ValidateGuestInfoRequest(Guid organizationOrNetworkId, Guid? loginEntryId, string phoneOrCardTrack)
-        {
-            OrganizationOrNetworkId = organizationOrNetworkId;
-            LoginEntryId = loginEntryId;
-            PhoneOrCardTrack = phoneOrCardTrack;
-        }
-
-        [DataMember(IsRequired = true)]
-        [ProtoMember(1, IsRequired = true)]
-        public Guid OrganizationOrNetworkId { get; private set; }
-
-        [DataMember]
-        [ProtoMember(2)]
-        public Guid? LoginEntryId { get; private set; }
-
-        [DataMember]
-        [ProtoMember(3)]
-        public string PhoneOrCardTrack { get; private set; }
-    }
-
-    [DataContract, ProtoContract]
     public class VirtualCardRequest
     {
         [DataMember(IsRequired = true)]
@@ -96,19 +71,5 @@ namespace jalneLio.Service.Contracts.Data.Guests
         {
             SendConfirmation = sendConfirmation;
         }
-    }
-
-    [DataContract]
-    public class DeleteOrganizationResult
-    {
-        public DeleteOrganizationResult() { }
-
-        public DeleteOrganizationResult(string exception)
-        {
-            this.Exception = exception;
-        }
-
-        [DataMember]
-        public string Exception { get; private set; }
     }
 }

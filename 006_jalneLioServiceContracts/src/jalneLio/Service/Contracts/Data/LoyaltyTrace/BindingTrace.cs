@@ -5,22 +5,6 @@ using System.Runtime.Serialization;
 namespace jalneLio.Service.Contracts.Data.LoyaltyTrace
 {
     [DataContract]
-    public sealed class ActionTrace
-    {
-        public ActionTrace(Guid id, string shortTypeName)
-        {
-            Id = id;
-            ShortTypeName = shortTypeName;
-        }
-
-        [DataMember(Name = "shortTypeName")]
-        public string ShortTypeName { get; set; }
-
-        [DataMember(Name = "id")]
-        public Guid Id { get; set; }
-    }
-
-    [DataContract]
     public sealed class BindingTrace
     {
         public BindingTrace(Guid id, bool stopFurtherExecution, IList<ActionTrace> actions,
@@ -51,74 +35,5 @@ namespace jalneLio.Service.Contracts.Data.LoyaltyTrace
 
         [DataMember(Name = "resultsDescription")]
         public string ResultsDescription { get; set; }
-    }
-
-    [DataContract]
-    public sealed class ConditionTrace
-    {
-        public ConditionTrace(Guid id, string shortTypeName)
-        {
-            Id = id;
-            ShortTypeName = shortTypeName;
-        }
-
-        [DataMember(Name = "shortTypeName")]
-        public string ShortTypeName { get; set; }
-
-        [DataMember(Name = "id")]
-        public Guid Id { get; set; }
-    }
-
-    [DataContract]
-    public sealed class LoyaltyTraceCalculation
-    {
-        public LoyaltyTraceCalculation()
-        {
-            Programs = new List<ProgramTrace>();
-        }
-
-        public LoyaltyTraceCalculation(IList<ProgramTrace> programs)
-        {
-            Programs = programs;
-        }
-
-        [DataMember(Name = "programs")]
-        public IList<ProgramTrace> Programs { get; set; }
-    }
-
-    [DataContract]
-    public sealed class MarketingCampaignTrace
-    {
-        public MarketingCampaignTrace(Guid id, string name, IList<BindingTrace> bindings)
-        {
-            Id = id;
-            Name = name;
-            Bindings = bindings;
-        }
-
-        [DataMember(Name = "id")]
-        public Guid Id { get; set; }
-
-        [DataMember(Name = "name")]
-        public string Name { get; set; }
-
-        [DataMember(Name = "bindings")]
-        public IList<BindingTrace> Bindings { get; set; }
-    }
-
-    [DataContract]
-    public sealed class ProgramTrace
-    {
-        public ProgramTrace(string name, IList<MarketingCampaignTrace> marketingCampaignTraces)
-        {
-            Name = name;
-            MarketingCampaigns = marketingCampaignTraces;
-        }
-
-        [DataMember(Name = "name")]
-        public string Name { get; set; }
-
-        [DataMember(Name = "marketingCampaigns")]
-        public IList<MarketingCampaignTrace> MarketingCampaigns { get; set; }
     }
 }

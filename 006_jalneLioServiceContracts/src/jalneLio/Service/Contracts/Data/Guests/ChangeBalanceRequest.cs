@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+
+
+namespace jalneLio.Service.Contracts.Data.Guests
+{
+    [DataContract]
+    public sealed class ChangeBalanceRequest
+    {
+        [DataMember(IsRequired = true)]
+        public Guid LoginEntryId { get; set; }
+
+        [DataMember(IsRequired = true)]
+        public Guid OrganizationId { get; set; }
+
+        [DataMember(IsRequired = true)]
+        public decimal Sum { get; set; }
+
+        [DataMember(IsRequired = false)]
+        public Guid? SpecificLoginInfoId { get; set; }
+
+        [DataMember(IsRequired = false)]
+        public string Comment { get; set; }
+    }
+}
