@@ -46,12 +46,12 @@ namespace jalneLio.Service.Contracts.Data
 				return propertyName;
 			}
 
-			if (!PropertyDbColumnNames.TryGetValue(propertyName, out var propertyTypeName))
+			if (!PropertyDbColumnNames.TryGetValue(propertyName, out var columnName))
 			{
 				return propertyName;
 			}
 
-			return propertyTypeName;
+			return columnName;
 		}
 
 		protected virtual System.Collections.Generic.IReadOnlyDictionary<string, string> PropertyDbColumnNames =>
