@@ -370,15 +370,15 @@ namespace jalneLio.Common.Hibernate.DAL
         {
             return CallTransacted(session =>
             {
-                var query1 = session.CreateSQLQuery(query);
+                var sqlQuery = session.CreateSQLQuery(query);
                 if (parameters != null)
                 {
                     for (var i = 0; i < parameters.Length; i++)
                     {
-                        query1.SetParameter(i, parameters[i]);
+                        sqlQuery.SetParameter(i, parameters[i]);
                     }
                 }
-                return query1.ExecuteUpdate();
+                return sqlQuery.ExecuteUpdate();
             });
         }
 
@@ -386,9 +386,9 @@ namespace jalneLio.Common.Hibernate.DAL
         {
             return CallTransacted(session =>
             {
-                var query1 = session.CreateSQLQuery(query);
-                action(query1);
-                return query1.ExecuteUpdate();
+                var sqlQuery = session.CreateSQLQuery(query);
+                action(sqlQuery);
+                return sqlQuery.ExecuteUpdate();
             });
         }
 
@@ -396,9 +396,9 @@ namespace jalneLio.Common.Hibernate.DAL
         {
             return CallTransacted(session =>
             {
-                var query1 = session.CreateSQLQuery(query);
-                action?.Invoke(query1);
-                return query1.UniqueResult<T>();
+                var sqlQuery = session.CreateSQLQuery(query);
+                action?.Invoke(sqlQuery);
+                return sqlQuery.UniqueResult<T>();
             });
         }
 
