@@ -460,8 +460,7 @@ namespace jalneLio.Common.Hibernate.DAL
             {
                 return;
             }
-            ITransactedContextListener[] nullableTransactedContextListeners = TransactedContextListeners;
-            nullableTransactedContextListeners?.Foreach(x=>x.OnSessionContextStarted(sessionContext));
+            TransactedContextListeners?.Foreach(x=>x.OnSessionContextStarted(sessionContext));
         }
 
         private void OnCommiting(ISession session)
@@ -470,8 +469,7 @@ namespace jalneLio.Common.Hibernate.DAL
             {
                 return;
             }
-            ITransactedContextListener[] nullableTransactedContextListeners = TransactedContextListeners;
-            nullableTransactedContextListeners?.Foreach(x => x.OnCommiting(session));
+            TransactedContextListeners?.Foreach(x => x.OnCommiting(session));
         }
 
         private void OnRollback(ISession session)
@@ -480,8 +478,7 @@ namespace jalneLio.Common.Hibernate.DAL
             {
                 return;
             }
-            ITransactedContextListener[] nullableTransactedContextListeners = TransactedContextListeners;
-            nullableTransactedContextListeners?.Foreach(x => x.OnRollback(session));
+            TransactedContextListeners?.Foreach(x => x.OnRollback(session));
         }
 
         private void OnContextEnded(SessionContext sessionContext)
@@ -490,16 +487,14 @@ namespace jalneLio.Common.Hibernate.DAL
             {
                 return;
             }
-            ITransactedContextListener[] nullableTransactedContextListeners = TransactedContextListeners;
-            nullableTransactedContextListeners?.Foreach(x => x.OnSessionContextEnded(sessionContext));
+            TransactedContextListeners?.Foreach(x => x.OnSessionContextEnded(sessionContext));
         }
 
         private void OnSessionClosing(ISession session)
         {
             if (databaseInitialized)
             {
-                ITransactedContextListener[] nullableTransactedContextListeners = TransactedContextListeners;
-                nullableTransactedContextListeners?.Foreach(x => x.OnSessionClosing(session));
+                TransactedContextListeners?.Foreach(x => x.OnSessionClosing(session));
             }
             metricService?.UnmarkOpenSession();
         }
@@ -605,8 +600,7 @@ namespace jalneLio.Common.Hibernate.DAL
         private static ISessionFactory BuildSessionFactory(Configuration cfg)
         {
             Log.Debug("Building session factory");
-            var result = cfg.BuildSessionFactory();
-            return result;
+            return cfg.BuildSessionFactory();
         }
 
         private ISession OpenSession()
