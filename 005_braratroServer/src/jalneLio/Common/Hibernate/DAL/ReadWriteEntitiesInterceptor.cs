@@ -133,10 +133,10 @@ namespace jalneLio.Common.Hibernate.DAL
 
         private static void SetValue(object[] state, string[] propertyNames, string propertyToSet, object value)
         {
-            var revisionIndex = Array.IndexOf(propertyNames, propertyToSet, 0);
-            if (revisionIndex >= 0)
+            var propertyIndex = Array.IndexOf(propertyNames, propertyToSet, 0);
+            if (propertyIndex >= 0)
             {
-                state[revisionIndex] = value;
+                state[propertyIndex] = value;
             }
         }
 
@@ -192,23 +192,22 @@ namespace jalneLio.Common.Hibernate.DAL
         private static InvalidOperationException GetNoSessionAvailableException()
         {
             var threadName = Thread.CurrentThread.Name;
-            var currentThread = Thread.CurrentThread.ManagedThreadId;
-            return new InvalidOperationException($"No current session available. CurrentThread: {threadName}({currentThread}).");
+            var threadId = Thread.CurrentThread.ManagedThreadId;
+            return new InvalidOperationException($"No current session available. CurrentThread: {threadName}({threadId}).");
         }
 
         private static InvalidOperationException GetNoSessionAvailableException(object entity, object id)
         {
             var threadName = Thread.CurrentThread.Name;
-            var currentThread = Thread.CurrentThread.ManagedThreadId;
-            return new InvalidOperationException($"No current session available. CurrentThread: {threadName}({currentThread}). Entity: {entity}, Id: {id}.");
+            var threadId = Thread.CurrentThread.ManagedThreadId;
+            return new InvalidOperationException($"No current session available. CurrentThread: {threadName}({threadId}). Entity: {entity}, Id: {id}.");
         }
 
         private static bool TryCastToGuid(object obj, out Guid id)
         {
             if (obj is Guid)
             {
-                var guid = (Guid)obj;
-                id = guid;
+                id = (Guid)obj;
                 return true;
             }
             id = Guid.Empty;
