@@ -113,7 +113,7 @@ namespace jalneLio.Common.Hibernate.DAL
             if (session == null) 
                 throw new ArgumentNullException(nameof(session));
             
-            await session.UpdateAsync(entity);;
+            await session.UpdateAsync(entity);
             if (session.GetFlushChangeEnabled())
                 await session.FlushAsync();
             if (session.GetLogOnAddOrUpdateEnabled())
