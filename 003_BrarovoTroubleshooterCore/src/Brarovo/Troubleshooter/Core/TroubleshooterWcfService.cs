@@ -35,7 +35,7 @@ namespace Brarovo.Troubleshooter.Core
 
         private static Dictionary<string, ICollector> GetCollectors()
         {
-            Dictionary<string, ICollector> collectors = new Dictionary<string, ICollector>()
+            return new Dictionary<string, ICollector>()
             {
                 { "FrontConfigs", new FrontConfigsCollector() },
                 { "FrontLogs", new FrontLogsCollector() },
@@ -50,7 +50,6 @@ namespace Brarovo.Troubleshooter.Core
                 { "ChainOfficeConfigs", new ChainOfficeConfigsCollector() },
                 { "ChainServerLogs", new ChainServerLogsCollector() },
             };
-            return collectors;
         }
 
         /// <summary>
@@ -329,8 +328,7 @@ namespace Brarovo.Troubleshooter.Core
 
         private static IPAddress GetPrivateNetworkIpv4Address()
         {
-            IPAddress ipAddress = Dns.GetHostEntry(Dns.GetHostName()).AddressList.FirstOrDefault(ip => ip.IsPrivateNetworkIpv4());
-            return ipAddress;
+            return Dns.GetHostEntry(Dns.GetHostName()).AddressList.FirstOrDefault(ip => ip.IsPrivateNetworkIpv4());
         }
     }
 }

@@ -29,9 +29,9 @@ namespace Brarovo.Troubleshooter.Core.Multicast
         {
             return Observable.Create<byte[]>(observer =>
             {
-                var observableIty = Observable.FromAsyncPattern<byte[],int,int,SocketFlags,int>(socket.BeginReceive,socket.EndReceive);
+                var receive = Observable.FromAsyncPattern<byte[],int,int,SocketFlags,int>(socket.BeginReceive,socket.EndReceive);
                 var buf = new byte[sizeToRead];
-                return observableIty(buf, 0, sizeToRead, SocketFlags.None).Subscribe(x =>
+                return receive(buf, 0, sizeToRead, SocketFlags.None).Subscribe(x =>
                 {
                     Array.Resize(ref buf, x);
                     observer.OnNext(buf);
