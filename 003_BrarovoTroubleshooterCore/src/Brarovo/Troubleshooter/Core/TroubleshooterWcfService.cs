@@ -29,7 +29,7 @@ namespace Brarovo.Troubleshooter.Core
         public const int DefaultMulticastPort = 8511;
         private const string BizPublicRsaKey = @"<RSAKeyValue><Modulus>i96Ha0XmzHD384tMwQQ/EOXBoNhdcL8GE4Ew92dx/6ttkdeEB8iT06/SS9y2QILzAdp+yrL+uLEGAF/vhqFlZ9Cswyw1PmXqqp3EVHl0OPnSEWrDbJYNm4bYHuYoarRs2xYnNkzG41b4sGJH8Rf5YDXjDo9gJLXJQb4lF9BFsVs=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
         private const string RmsPublicKey = @"<RSAKeyValue><Modulus>2HCw+Zd2QWMdtX+IxC6sL1RaBLaJiCVdWKPjXgtiD4VyGFR9UMcOnjlaMo4DPjhPTvTmfTS50jZwp+YPOJ1SfCpH/i5rnTfhifJv/oOFrgo2LF5BnaoCOMgNXY9kKgUlS3RjMd5nsVI0L23S7iQAejDNIgiFS0amYTb9Gk14nPU=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
-        private const string temponaryArchiveName = "braratroTroubleshooterTemp.zip";
+        private const string temporaryArchiveName = "braratroTroubleshooterTemp.zip";
         private static string computerName;
         private static IPAddress computerIpAddress;      
 
