@@ -11,7 +11,7 @@ public static class DaysOfWeekExtensions
         .ToArray();
 
     public static IEnumerable<DaysOfWeek> ToEnumerable(this DaysOfWeek value) =>
-        Values.Cast<DaysOfWeek>()
+        Values
             .Where(item => item != DaysOfWeek.None && item == (value & item));
     
     public static DaysOfWeek ToEnum(this IEnumerable<DaysOfWeek> flags) =>
