@@ -1,0 +1,12 @@
+using Brarovo.Framework.Data;
+
+namespace Brarovo.Data
+{
+	[DataClass("FuelAcceptanceStatus")]
+	public enum FuelAcceptanceStatus
+	{
+		NEW,
+		FUELLING,
+		COMPLETED
+	}
+}
