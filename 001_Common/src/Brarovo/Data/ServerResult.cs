@@ -21,34 +21,4 @@ namespace Brarovo.Data
 
         public string RequestUri { get; set; }
     }
-
-    public sealed class ResultValue<T>
-    {
-        public ResultValue() { }
-
-        public T R { get; init; }
-    }
-
-    public sealed class RestApiCallErrorsContainer
-    {
-        public RestApiCallErrorsContainer(){}
-
-        public RestApiError RootError { get; init; }
-    }
-
-    public sealed class RestApiError
-    {
-        public RestApiError() { }
-        public string LocalizedErrorHeader { get; init; }
-
-        public string SystemErrorMessage { get; init; }
-
-        public string ErrorStackTrace { get; init; }
-    }
-
-    public sealed class RestApiCallSystemInfoContainer
-    {
-        public RestApiCallSystemInfoContainer(){}
-        public LicenseInfoResult LicenseInfo { get; init; }
-    }
 }

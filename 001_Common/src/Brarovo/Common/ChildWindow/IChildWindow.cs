@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Brarovo.Framework.Common;
 
 namespace Brarovo.Common.ChildWindow
@@ -36,15 +35,5 @@ namespace Brarovo.Common.ChildWindow
 		/// Restore window
 		/// </summary>
 		void Restore();
-	}
-
-	public interface IChildWindowsManager
-	{
-		event EventHandler<EventArgs<IChildWindow>> CreateWindow;
-
-		List<IChildWindow> Windows { get; }
-		bool HasOpenedWindows { get; }
-		bool CloseAllWithCheck();
-		void MinimizeAll();
 	}
 }

@@ -22,22 +22,4 @@ namespace Brarovo.Common.Deployment.Update
         /// <param name="fileset">"url" - имя файла, по которому будет произведено скачивание в Storage "local" - локальное имя папки, куда сложится скаченный контент</param>
         Task<IDownloadFileBatch> CreateBatchAsync(IEnumerable<(Uri url, string local)> fileset);
     }
-
-    public interface IDownloadFileBatch
-    {
-        Task<string[]> Run(IProgress<DownloadProgressInfo> progress, System.Threading.CancellationToken token);
-
-        void Suspend();
-        void Resume();
-
-        /// <summary>
-        ///     Кэшированный объём в байтах
-        /// </summary>
-        long CachedSize { get; }
-
-        /// <summary>
-        ///     Общий объём, который следует скачать
-        /// </summary>
-        long TotalSize { get; }
-    }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Brarovo.Common.Services.DeliveryServices.Restrictions;
 
@@ -47,27 +46,5 @@ namespace Brarovo.Delivery.Services.Geocoding
 				Location = location,
 			};
 		}
-	}
-
-	/// <summary>
-	/// Контейнер, содержащий идентификатор терминала доставки разрешенной причины доставки, а также длительность доставки для неё.
-	/// </summary>
-	public sealed class AllowedItemWithDuration
-	{
-		/// <summary>
-		/// Длительность доставки
-		/// </summary>
-		public long DeliveryDurationInMinutes { get; private set; }
-
-		public AllowedItemWithDuration(Guid? deliveryTerminalId, long deliveryDuration)
-		{
-			DeliveryTerminalId = deliveryTerminalId;
-			DeliveryDurationInMinutes = deliveryDuration;
-		}
-	    
-		/// <summary>
-		/// Идентификатор терминала доставки
-		/// </summary>
-		public Guid? DeliveryTerminalId { get; private set; }
 	}
 }

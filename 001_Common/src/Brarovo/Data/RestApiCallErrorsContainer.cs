@@ -1,0 +1,9 @@
+namespace Brarovo.Data
+{
+    public sealed class RestApiCallErrorsContainer
+    {
+        public RestApiCallErrorsContainer(){}
+
+        public RestApiError RootError { get; init; }
+    }
+}
